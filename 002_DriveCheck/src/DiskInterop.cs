@@ -106,6 +106,8 @@ public static class DiskInterop
         public int Low;
 
         public int High;
+
+        public long Value { get { return ((long)High << 32) | (uint)Low; } }
     }
 
     /// <summary>

@@ -67,7 +67,7 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		StatusLevel health = StatusLevel.red;
 		System.IO.DriveInfo driveInfo = new System.IO.DriveInfo(this.DrivePath);
 		// Drops the trailing separator, e.g. "C:\" becomes "C:".
-		string text = driveInfo.Name.Substring(0, driveInfo.Name.Length - 1);
+		string text = driveInfo.Name.TrimEnd('\\');
 		try
 		{
 			TipStateStore tipStateStore = new TipStateStore();
@@ -195,13 +195,13 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 	public static StatusLevel ConvertHealthCode(DefragAge state)
 	{
 		StatusLevel result = StatusLevel.red;
-		// Any DefragAge other than Fresh or Medium maps to red.
+		// Any DefragAge other than Recent or Moderate maps to red.
 		switch (state)
 		{
-		case DefragAge.Fresh:
+		case DefragAge.Recent:
 			result = StatusLevel.green;
 			break;
-		case DefragAge.Medium:
+		case DefragAge.Moderate:
 			result = StatusLevel.yellow;
 			break;
 		}
@@ -323,7 +323,7 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		this.buttonDefrag.TabIndex = 4;
 		this.buttonDefrag.Text = "startPreciseDefrag";
 		this.buttonDefrag.Visible = false;
-		this.buttonDefrag.Click += (sender, e) => MainForm.ShowHelp(this.m_LanguageInfo.GetEntry("gui_button_preciseMefrag"));
+		this.buttonDefrag.Click += (sender, e) => MainForm.OpenUrl(this.m_LanguageInfo.GetEntry("gui_button_preciseMefrag"));
 		this.buttonStartChkdsk.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
 		this.buttonStartChkdsk.Enabled = false;
 		this.buttonStartChkdsk.Image = Images.GetDefragIcon();
@@ -372,7 +372,7 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		this.buttonUpdateOnline.TabIndex = 3;
 		this.buttonUpdateOnline.Text = "gui_button_update_online";
 		this.buttonUpdateOnline.Visible = false;
-		this.buttonUpdateOnline.Click += (sender, e) => MainForm.ShowHelp(this.m_LanguageInfo.GetEntry("help_failed_updateonline"));
+		this.buttonUpdateOnline.Click += (sender, e) => MainForm.OpenUrl(this.m_LanguageInfo.GetEntry("help_failed_updateonline"));
 		this.buttonUpdateFromInternet.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
 		this.buttonUpdateFromInternet.Enabled = false;
 		this.buttonUpdateFromInternet.Image = Images.GetCheckIcon();

@@ -211,4 +211,136 @@ internal sealed class Images
 		object temp = GetResourceManager().GetObject("centStartLogo", resourceCulture);
 		return (Bitmap)temp;
 	}
+
+	internal static Bitmap GetApplicationIcon()
+	{
+		object temp = GetResourceManager().GetObject("ApplicationIcon", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetCheckIcon()
+	{
+		object temp = GetResourceManager().GetObject("CheckIcon", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetDefragIcon()
+	{
+		object temp = GetResourceManager().GetObject("DefragIcon", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetDriveBannerHoverImage()
+	{
+		object temp = GetResourceManager().GetObject("DriveBannerHoverImage", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetDriveBannerImage()
+	{
+		object temp = GetResourceManager().GetObject("DriveBannerImage", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetDriveLaunchButtonImage()
+	{
+		object temp = GetResourceManager().GetObject("DriveLaunchButtonImage", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetDriveLogo()
+	{
+		object temp = GetResourceManager().GetObject("DriveLogo", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetHealthBannerDefaultImage()
+	{
+		object temp = GetResourceManager().GetObject("HealthBannerDefaultImage", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetHealthBannerHoverImage()
+	{
+		object temp = GetResourceManager().GetObject("HealthBannerHoverImage", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetHealthBannerImage()
+	{
+		object temp = GetResourceManager().GetObject("HealthBannerImage", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetHealthLaunchButtonImage()
+	{
+		object temp = GetResourceManager().GetObject("HealthLaunchButtonImage", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetHealthLogo()
+	{
+		object temp = GetResourceManager().GetObject("HealthLogo", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetInfoIcon()
+	{
+		object temp = GetResourceManager().GetObject("InfoIcon", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetLinkIconOne()
+	{
+		object temp = GetResourceManager().GetObject("LinkIconOne", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetLinkIconTwo()
+	{
+		object temp = GetResourceManager().GetObject("LinkIconTwo", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetLinkIconThree()
+	{
+		object temp = GetResourceManager().GetObject("LinkIconThree", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetLoaderIcon()
+	{
+		object temp = GetResourceManager().GetObject("LoaderIcon", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap GetReminderLogo()
+	{
+		object temp = GetResourceManager().GetObject("ReminderLogo", resourceCulture);
+		return (Bitmap)temp;
+	}
+
+	internal static Bitmap SplashImage
+	{
+		get
+		{
+			object temp = GetResourceManager().GetObject("SplashImage", resourceCulture);
+			return (Bitmap)temp;
+		}
+	}
+
+	internal static Bitmap StatusLight
+	{
+		get
+		{
+			object temp = GetResourceManager().GetObject("StatusLight", resourceCulture);
+			return (Bitmap)temp;
+		}
+	}
+
+	internal static Bitmap sd()
+	{
+		object temp = GetResourceManager().GetObject("sd", resourceCulture);
+		return (Bitmap)temp;
+	}
 }

@@ -579,7 +579,7 @@ partial class MainForm {
         series5.Name = "Series 1";
         pieSeriesView5.RuntimeExploding = false;
         series5.View = pieSeriesView5;
-        series5.ArgumentDataMember = "Name";
+        series5.ArgumentDataMember = "Argument";
         series5.ValueDataMembersSerializable = "Value";
         pieSeriesLabel5.Visible = false;
         pieSeriesLabel5.LineVisible = true;

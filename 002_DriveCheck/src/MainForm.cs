@@ -86,7 +86,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
 
             // The trailing backslash is dropped, e.g. "C:\" becomes "C:". This short form is used
             // for dictionary keys, button tags and check arguments.
-            string driveName = drive.Name.Substring(0, drive.Name.Length - 1);
+            string driveName = drive.Name.TrimEnd('\\');
 
             string message = mTrans.GetEntry("TID_DRIVE") + ": " + driveName + ":\\";
             SplashForm.SetMessage(message);
@@ -590,12 +590,12 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                     break;
                 }
 
-                var elements = new List<ChartElement>();
+                var elements = new List<DriveCheck.GUI.ChartElement>();
 
-                var freeElement = new ChartElement(mTrans.GetEntry("TID_FREE_SPACE"));
+                var freeElement = new DriveCheck.GUI.ChartElement(mTrans.GetEntry("TID_FREE_SPACE"));
                 freeElement.Value = drive.TotalFreeSpace;
 
-                var usedElement = new ChartElement(mTrans.GetEntry("TID_USED_SPACE"));
+                var usedElement = new DriveCheck.GUI.ChartElement(mTrans.GetEntry("TID_USED_SPACE"));
                 // For example, a 500 GB drive with 120 GB free gives points of 120 GB free and 380
                 // GB used. TotalFreeSpace ignores per-user quotas.
                 usedElement.Value = drive.TotalSize - drive.TotalFreeSpace;
@@ -610,7 +610,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                 chartControl1.Titles.Clear();
                 chartControl1.Titles.AddRange(new ChartTitle[] { title });
 
-                // The series binds Name as argument and Value as value, and the designer sorts the
+                // The series binds Argument as argument and Value as value, and the designer sorts the
                 // points descending by value.
                 chartElementBindingSource.DataSource = elements;
                 chartControl1.RefreshData();
