@@ -3,6 +3,8 @@
 set -eu
 cd "$(dirname "$0")"
 dotnet build Program.sln -nologo -v q
+# The checker stand-in goes where DriveCheck starts it (Environment.SystemDirectory is empty under Mono).
+install -m 755 bin/consolefilemonitor/consolefilemonitor.exe /consolefilemonitor.exe
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 log=$(mktemp)
 status=0

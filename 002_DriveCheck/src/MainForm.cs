@@ -563,6 +563,8 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     }
 
     private void CloseForm() {
+        // Mono's Application.Exit raises FormClosing again from inside itself; the second call returns here.
+        if (mExiting) return;
         // This is set first so progress callbacks stop touching the form during shutdown.
         mExiting = true;
         mProcessRunner.Stop(true);

@@ -53,8 +53,9 @@ namespace VelroRix
                 }
 
                 WebClient wc = new WebClient();
-                Stream st = wc.OpenRead(GetUpdateInfoUrl());
-                UpdateInfo file = (UpdateInfo)StreamBasedSerializationHelper.Deserialize(typeof(UpdateInfo), st);
+                UpdateInfo file;
+                using (Stream st = wc.OpenRead(GetUpdateInfoUrl()))
+                    file = (UpdateInfo)StreamBasedSerializationHelper.Deserialize(typeof(UpdateInfo), st);
 
                 if (file.ApplicationName.Length > 0)
                 {
@@ -79,8 +80,9 @@ namespace VelroRix
             try
             {
                 WebClient wc = new WebClient();
-                Stream st = wc.OpenRead(GetUpdateInfoUrl());
-                UpdateInfo file = (UpdateInfo)StreamBasedSerializationHelper.Deserialize(typeof(UpdateInfo), st);
+                UpdateInfo file;
+                using (Stream st = wc.OpenRead(GetUpdateInfoUrl()))
+                    file = (UpdateInfo)StreamBasedSerializationHelper.Deserialize(typeof(UpdateInfo), st);
 
                 if (file.ApplicationName.Length > 0)
                 {

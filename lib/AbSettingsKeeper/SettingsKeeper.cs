@@ -9,7 +9,7 @@ namespace AbSettingsKeeper
     /// Keeps the settings of one store (the name given) in the place the manager type names. Every call
     /// reads the store anew, so a new instance with the same type and name sees what another wrote.
     /// </summary>
-    public class SettingsKeeper
+    public partial class SettingsKeeper
     {
         private readonly SettingsManager manager;
 

@@ -39,6 +39,41 @@ namespace DevExpress.Utils
         }
     }
 
+    public abstract class BaseToolTipItem
+    {
+        public string Text { get; set; }
+    }
+    public class ToolTipItem : BaseToolTipItem
+    {
+        public int LeftIndent { get; set; }
+    }
+    public class ToolTipTitleItem : BaseToolTipItem
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public Image Image { get; set; }
+    }
+    public class ToolTipItemCollection : List<BaseToolTipItem> { }
+
+    public class SuperToolTip
+    {
+        public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
+        public bool OwnerAllowHtmlText { get; set; }
+        public override string ToString() => string.Join(Environment.NewLine, Items.ConvertAll(i => i.Text));
+    }
+
+    // Shows the tips through a Windows Forms ToolTip.
+    public class DefaultToolTipController : Component
+    {
+        readonly ToolTip tip = new ToolTip();
+        readonly Dictionary<Control, DefaultBoolean> allowHtml = new Dictionary<Control, DefaultBoolean>();
+        public DefaultToolTipController() { }
+        public DefaultToolTipController(IContainer c) { c.Add(this); }
+        public void SetAllowHtmlText(Control control, DefaultBoolean value) { allowHtml[control] = value; }
+        public void SetToolTip(Control control, string value) { tip.SetToolTip(control, value); }
+        public void SetSuperTip(Control control, SuperToolTip value) { tip.SetToolTip(control, value?.ToString()); }
+        protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
+    }
+
     // The image list of an ImageCollection: one PNG strip of square images side by side.
     [Serializable, TypeConverter(typeof(ImageCollectionStreamerConverter))]
     public class ImageCollectionStreamer : ISerializable

@@ -74,7 +74,8 @@ internal static class Program
         StartStage(3, "Checking links");
         for (int i = 0; i < links.Count; i++)
         {
-            if (!links[i].HasContents)
+            Stat target;
+            if (Syscall.stat(links[i].FullName, out target) != 0)
                 Problem("Broken link: " + links[i].FullName + " -> " + links[i].ContentsPath);
             ShowPercent(i + 1, links.Count);
         }

@@ -7,7 +7,7 @@ using AbBugReporter;
 using DevExpress.LookAndFeel;
 using log4net;
 using Microsoft.Win32;
-using DriveCheck.DataBase;
+using DriveCheckSettings = DriveCheck.Properties.Settings;
 using AbLiteRegistration;
 using AbCommons;
 using System.Threading;
@@ -39,7 +39,8 @@ namespace DriveCheck
 		TempCleaning,
 		PreciseDefrag,
 		FolderVisualizer,
-		RegDefrag
+		RegDefrag,
+		SCAN
 	}
    
 	static partial class Program

@@ -7,7 +7,7 @@ namespace AbFlexTrans
     /// One language file: &lt;language name="..." culture="en" subculture="US"&gt; with
     /// &lt;entry key="..."&gt;text&lt;/entry&gt; lines.
     /// </summary>
-    public class LanguageInfo
+    public partial class LanguageInfo
     {
         private readonly Dictionary<string, string> entries = new Dictionary<string, string>();
 

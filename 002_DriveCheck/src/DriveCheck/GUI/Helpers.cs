@@ -5,11 +5,11 @@ namespace DriveCheck.GUI
 {
 	public enum ClusterType
 	{
-		used,
-		free,
-		fragmented,
-		unmovable,
-		contiguos
+		Used,
+		Free,
+		Fragmented,
+		Unmovable,
+		Contiguous
 	}
 
 	/// <summary>
@@ -61,7 +61,7 @@ namespace DriveCheck.GUI
         internal static void InterchangeLoHi(ref Win32Helper.LARGE_INTEGER li)
         {
             Int64 reserved = li.LowPart; // store 
-            li.LowPart = li.HighPart; // move  
+            li.LowPart = (uint)li.HighPart; // move  
             li.HighPart = (int)(reserved);
         }
 

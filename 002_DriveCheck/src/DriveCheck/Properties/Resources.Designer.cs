@@ -108,6 +108,26 @@ namespace DriveCheck.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap Defrag {
+            get {
+                object obj = ResourceManager.GetObject("Defrag", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Icon.
+        /// </summary>
+        internal static System.Drawing.Icon DriveCheck32 {
+            get {
+                object obj = ResourceManager.GetObject("DriveCheck32", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap DD_26_Not_Ok {
             get {
                 object obj = ResourceManager.GetObject("DD_26_Not_Ok", resourceCulture);
@@ -181,6 +201,16 @@ namespace DriveCheck.Properties {
         internal static System.Drawing.Bitmap indicator {
             get {
                 object obj = ResourceManager.GetObject("indicator", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap PC {
+            get {
+                object obj = ResourceManager.GetObject("PC", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -16,6 +16,46 @@ namespace DriveCheck.Properties {
             }
         }
         
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("en")]
+        public string ProgramLanguage {
+            get {
+                return ((string)(this["ProgramLanguage"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool AllowFreemiumMode {
+            get {
+                return ((bool)(this["AllowFreemiumMode"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("10")]
+        public double fragmentationRate2Recommendation {
+            get {
+                return ((double)(this["fragmentationRate2Recommendation"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("JetDrive")]
+        public string recommendedAntivirus {
+            get {
+                return ((string)(this["recommendedAntivirus"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Purgatio")]
+        public string recommendedDefrag {
+            get {
+                return ((string)(this["recommendedDefrag"]));
+            }
+        }
+        
         public Settings() {
             this.SettingChanging += this.SettingChangingEventHandler;
             this.SettingsSaving += this.SettingsSavingEventHandler;

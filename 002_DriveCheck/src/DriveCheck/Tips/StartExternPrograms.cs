@@ -4,7 +4,6 @@ using DriveCheck.Helper;
 using log4net;
 using AbCommons;
 using Microsoft.Win32;
-using Vde.DetectVDE;
 
 namespace DriveCheck.Tips
 {

@@ -8,15 +8,6 @@ using Application = System.Windows.Forms.Application;
 
 namespace DriveCheck.Tips
 {
-    public enum WashAndGoStatus
-    {
-        STATUS_UNKNOWN,
-        STATUS_NOT_INSTALLED,
-        STATUS_GREEN,
-        STATUS_YELLOW,
-        STATUS_RED
-    }
-
     class WashAndGoAnalyzer
     {
         /// <summary>

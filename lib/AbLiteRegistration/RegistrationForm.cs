@@ -1,0 +1,64 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using AbSettingsKeeper;
+
+namespace AbLiteRegistration
+{
+    // Name, e-mail and key fields; Register asks the registration server and stores the key only when
+    // the server accepts it; Later closes the dialog.
+    internal sealed class RegistrationForm : Form
+    {
+        readonly SettingsKeeper settings;
+        readonly string productId;
+        readonly TextBox nameBox = new TextBox();
+        readonly TextBox emailBox = new TextBox();
+        readonly TextBox keyBox = new TextBox();
+
+        internal static string GetRegistrationKey(string productId)
+        {
+            return "LiteRegistration_" + productId;
+        }
+
+        public RegistrationForm(SettingsKeeper sk, string id)
+        {
+            settings = sk;
+            productId = id;
+            Text = "Registration";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = MinimizeBox = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            ClientSize = new Size(320, 150);
+            AddRow("Name:", nameBox, 12);
+            AddRow("E-mail:", emailBox, 42);
+            AddRow("Key:", keyBox, 72);
+            var register = new Button { Text = "Register", Location = new Point(152, 112), Size = new Size(75, 25) };
+            var later = new Button { Text = "Later", Location = new Point(233, 112), Size = new Size(75, 25), DialogResult = DialogResult.Cancel };
+            register.Click += register_Click;
+            Controls.Add(register);
+            Controls.Add(later);
+            AcceptButton = register;
+            CancelButton = later;
+        }
+
+        void AddRow(string caption, TextBox box, int y)
+        {
+            Controls.Add(new Label { Text = caption, Location = new Point(12, y + 3), AutoSize = true });
+            box.Location = new Point(80, y);
+            box.Width = 228;
+            Controls.Add(box);
+        }
+
+        void register_Click(object sender, EventArgs e)
+        {
+            string answer;
+            if (RegistrationServer.Register(productId, nameBox.Text, emailBox.Text, keyBox.Text, out answer))
+            {
+                settings.SetEntry(GetRegistrationKey(productId), keyBox.Text);
+                DialogResult = DialogResult.OK;
+                return;
+            }
+            MessageBox.Show(this, answer, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+// Plain replacement for the maker's bug reporter. The maker's report server can't be had, so a
+// report is recorded in the program's log (log4net) instead of being sent.
+using System;
+using AbCommons.Enums;
+using AbFlexTrans;
+using AbSettingsKeeper;
+using log4net;
+
+namespace AbUpdateBugReporter
+{
+    public static class UpdateBugReporter
+    {
+        static readonly ILog log = LogManager.GetLogger(typeof(UpdateBugReporter));
+        static string prefix;
+        static float threshold;
+        static LicenseTypeEnum licenseType;
+        static LanguageInfo language;
+        static SettingsKeeper settings;
+
+        public static void InitBugReportManager(string pPrefix, float pThreshold, LicenseTypeEnum pLicenseType, LanguageInfo pLanguage, SettingsKeeper pSettings)
+        {
+            prefix = pPrefix;
+            threshold = pThreshold;
+            licenseType = pLicenseType;
+            language = pLanguage;
+            settings = pSettings;
+        }
+
+        public static void ReportBug(Exception e)
+        {
+            log.Error("Bug report (product " + prefix + ", version threshold " + threshold + ", licence " + licenseType
+                + ", language " + (language == null ? "" : language.LanguageName) + ")", e);
+        }
+    }
+}

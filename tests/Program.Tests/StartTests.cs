@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using AbSettingsKeeper;
+using AbSettingsKeeper.Managers;
+using Xunit;
+
+// The start job and the three maintenance statuses of DriveStatusPanel, on data written here.
+public class StartTests
+{
+    static readonly AbFlexTrans.LanguageInfo Language = new AbFlexTrans.AbFlexTrans().GetBestLanguageAutoGuess();
+
+    static DriveStatusPanel NewPanel(SettingsKeeper settings)
+    {
+        var panel = new DriveStatusPanel();
+        panel.DrivePath = "/";
+        panel.ApplyLanguage(Language);
+        panel.LoadSettings(settings);
+        return panel;
+    }
+
+    static SettingsKeeper NewSettings()
+    {
+        return new SettingsKeeper(ManagerType.XmlFile, "StartTest" + Guid.NewGuid().ToString("N"));
+    }
+
+    // DefragAgeEvaluator reads the date from the settings store named by the string table (the stand-in gives each id its own text).
+    [Theory]
+    [InlineData(3, StatusLevel.green)]
+    [InlineData(10, StatusLevel.yellow)]
+    [InlineData(30, StatusLevel.red)]
+    public void HealthStatusFollowsTheAgeOfTheStoredDefragDate(int days, StatusLevel expected)
+    {
+        new SettingsKeeper(ManagerType.Registry, "-14525549").SetEntry("-14525853", DateTime.Now.AddDays(-days));
+        Assert.Equal(expected, NewPanel(NewSettings()).RefreshHealthStatus());
+    }
+
+    [Fact]
+    public void HealthStatusIsRedWithoutAnyDefragRecord()
+    {
+        var store = new SettingsKeeper(ManagerType.Registry, "-14525549");
+        store.RemoveEntry(new SettingEntry { Key = "-14525853" });
+        Assert.Equal(StatusLevel.red, NewPanel(NewSettings()).RefreshHealthStatus());
+    }
+
+    [Theory]
+    [InlineData(true, StatusLevel.green)]
+    [InlineData(false, StatusLevel.yellow)]
+    public void ReminderStatusShowsGreenOnlyAfterACompletedCheck(bool completed, StatusLevel expected)
+    {
+        var panel = NewPanel(NewSettings());
+        panel.RecordCheck(completed);
+        Assert.Equal(expected, panel.RefreshReminderStatus());
+    }
+
+    [Fact]
+    public void ReminderStatusIsRedForACheckOlderThanThirtyDays()
+    {
+        var settings = NewSettings();
+        settings.SetEntry(new SettingEntry { Key = "PreciseDefragCompleted", Value = "True", DateValue = DateTime.Now.AddDays(-31) });
+        Assert.Equal(StatusLevel.red, NewPanel(settings).RefreshReminderStatus());
+    }
+
+    // TipStateStore's record for the drive ("/", its size and format); records of 35 days or more are dropped on load.
+    [Theory]
+    [InlineData(5, StatusLevel.green)]
+    [InlineData(15, StatusLevel.yellow)]
+    [InlineData(40, StatusLevel.red)]
+    public void DriveStatusFollowsTheStoredTipRecord(int days, StatusLevel expected)
+    {
+        var drive = new DriveInfo("/");
+        var entry = new FileEntry("/", drive.TotalSize, drive.DriveFormat);
+        new TipStateStore().SaveRecord(new TimedEntry(DateTime.Now.AddDays(-days), entry, new List<string>(), false));
+        Assert.Equal(expected, NewPanel(NewSettings()).RefreshDriveStatus());
+    }
+
+    [Fact]
+    public void MainWindowShowsTheRegistrationDialogAndListsTheFixedDrives()
+    {
+        Type program = typeof(MainForm).Assembly.GetType("Program");
+        program.GetField("Language").SetValue(null, Language);
+        program.GetField("Settings").SetValue(null, new SettingsKeeper(ManagerType.Registry, "-14520437"));
+
+        string dialogTitle = null;
+        var timer = new Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            Form dialog = null;
+            foreach (Form f in Application.OpenForms)
+                if (f.Modal)
+                    dialog = f;
+            if (dialog != null)
+            {
+                dialogTitle = dialog.Text;
+                dialog.Close();
+            }
+        };
+        timer.Start();
+        using (var form = new MainForm())
+        {
+            timer.Stop();
+            var drives = (Dictionary<string, bool>)typeof(MainForm).GetField("mCheckedDrives", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Assert.Equal("Registration", dialogTitle);
+            Assert.Contains("/", drives.Keys);
+        }
+    }
+}
