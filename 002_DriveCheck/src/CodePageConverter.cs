@@ -19,7 +19,7 @@ public static class CodePageConverter {
 			return null;
 		}
 		byte[] unicodeBytes = Encoding.Convert(oemEncoding, unicodeEncoding, oemBytes);
-		char[] chars = new char[oemEncoding.GetCharCount(unicodeBytes, 0, unicodeBytes.Length)];
+		char[] chars = new char[unicodeEncoding.GetCharCount(unicodeBytes, 0, unicodeBytes.Length)];
 		unicodeEncoding.GetChars(unicodeBytes, 0, unicodeBytes.Length, chars, 0);
 		string result = new string(chars);
 		// The line break is appended even for empty text.

@@ -152,7 +152,7 @@ internal sealed class ProcessRunner
 		{
 			proc.StartInfo.Arguments += " -RETINACHECK";
 		}
-		proc.StartInfo.FileName = Environment.SystemDirectory + "\\consolefilemonitor.exe";
+		proc.StartInfo.FileName = Environment.SystemDirectory + System.IO.Path.DirectorySeparatorChar + "consolefilemonitor.exe";
 		proc.StartInfo.StandardOutputEncoding = Encoding.GetEncoding(850);
 		proc.OutputDataReceived += (sender, e) =>
 		{
@@ -228,7 +228,7 @@ internal sealed class ProcessRunner
 			int temp = 0;
 			try
 			{
-				temp = Int32.Parse(percentMatch.Value);
+				temp = Int32.Parse(percentMatch.Value.TrimEnd('%', ' '));
 			}
 			catch (Exception)
 			{

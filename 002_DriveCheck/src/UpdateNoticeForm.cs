@@ -389,9 +389,7 @@ sealed public partial class UpdateNoticeForm : XtraForm {
                 isFirst = false;
             }
             else {
-                // This separator must match the '#' used in the reading Split calls, or the whole
-                // list reads back as one entry.
-                serializedString = serializedString + StringTable.GetString(-14519971) + meanSif;
+                serializedString = serializedString + '#' + meanSif;
             }
         }
 
