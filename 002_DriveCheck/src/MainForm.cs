@@ -753,7 +753,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     public static void OpenUrl(string pUrl) {
         try {
             // Failures to start the default handler are swallowed, so a bad entry does nothing.
-            Process.Start(pUrl);
+            InternetTools.OpenURL(pUrl);
         } catch {
         }
     }

@@ -15,7 +15,6 @@ namespace AbUpdateBugReporter
         static float threshold;
         static LicenseTypeEnum licenseType;
         static LanguageInfo language;
-        static SettingsKeeper settings;
 
         public static void InitBugReportManager(string pPrefix, float pThreshold, LicenseTypeEnum pLicenseType, LanguageInfo pLanguage, SettingsKeeper pSettings)
         {
@@ -23,7 +22,6 @@ namespace AbUpdateBugReporter
             threshold = pThreshold;
             licenseType = pLicenseType;
             language = pLanguage;
-            settings = pSettings;
         }
 
         public static void ReportBug(Exception e)
