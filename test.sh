@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds every project of Program.sln and runs the xunit tests under Mono (forms on an Xvfb display).
-set -eu
+set -eu -o pipefail
 cd "$(dirname "$0")"
 dotnet build Program.sln -nologo -v q
 # The checker stand-in goes where DriveCheck starts it (Environment.SystemDirectory is empty under Mono).
@@ -14,4 +14,4 @@ total=$(echo "$totals" | sed -E 's/Total: ([0-9]+).*/\1/')
 failed=$(echo "$totals" | sed -E 's/.*Errors: ([0-9]+), Failed: ([0-9]+).*/\1+\2/' | bc)
 skipped=$(echo "$totals" | sed -E 's/.*Skipped: ([0-9]+)/\1/')
 echo "$((total - failed - skipped)) passed, $failed failed"
-[ "$status" -eq 0 ] && [ -n "$totals" ]
+[ "$status" -eq 0 ] && [ -n "$totals" ] && [ "$failed" -eq 0 ]

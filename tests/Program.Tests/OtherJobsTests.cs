@@ -286,8 +286,10 @@ public class OtherJobsTests : IClassFixture<OtherJobsTests.Window>, IDisposable
         start.EnvironmentVariables["HOME"] = temp;
         using (Process program = Process.Start(start))
         {
-            Process.Start("xdotool", "search --sync --name ^Yes$ mousemove --window %1 5 5 click 1").WaitForExit();
-            Assert.True(program.WaitForExit(20000));
+            // The question may show before it takes clicks: Yes is clicked until the program ends.
+            for (int i = 0; i < 40 && !program.WaitForExit(500); i++)
+                Process.Start("xdotool", "search --onlyvisible --name ^Yes$ mousemove --window %1 5 5 click 1").WaitForExit();
+            Assert.True(program.HasExited);
         }
         string data = Path.Combine(temp, ".local", "share", "DriveCheck");
         Assert.Contains("System.Exception: -14520756", File.ReadAllText(Path.Combine(data, "DriveCheck.log")));
