@@ -56,7 +56,7 @@ public class OtherJobsTests : IClassFixture<OtherJobsTests.Window>, IDisposable
     }
 
     // Runs action while a timer hands each modal form that opens to answer.
-    static T WhileAnswering<T>(Action<Form> answer, Func<T> action)
+    internal static T WhileAnswering<T>(Action<Form> answer, Func<T> action)
     {
         var timer = new System.Windows.Forms.Timer { Interval = 200 };
         timer.Tick += (s, e) =>

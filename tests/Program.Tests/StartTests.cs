@@ -84,23 +84,8 @@ public class StartTests
         program.GetField("Settings").SetValue(null, new SettingsKeeper(ManagerType.Registry, "-14520437"));
 
         string dialogTitle = null;
-        var timer = new Timer { Interval = 200 };
-        timer.Tick += (s, e) =>
+        using (var form = OtherJobsTests.WhileAnswering(dialog => { dialogTitle = dialog.Text; dialog.Close(); }, () => new MainForm()))
         {
-            Form dialog = null;
-            foreach (Form f in Application.OpenForms)
-                if (f.Modal)
-                    dialog = f;
-            if (dialog != null)
-            {
-                dialogTitle = dialog.Text;
-                dialog.Close();
-            }
-        };
-        timer.Start();
-        using (var form = new MainForm())
-        {
-            timer.Stop();
             var drives = (Dictionary<string, bool>)typeof(MainForm).GetField("mCheckedDrives", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             Assert.Equal("Registration", dialogTitle);
             Assert.Contains("/", drives.Keys);
