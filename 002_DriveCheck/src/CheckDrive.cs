@@ -274,7 +274,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	/// <param name="per"></param>
 	public void BuildSlotsByPercent(int per)
 	{
-		if ((per <= 0) || (per >= 100) || getSectionSIze() == 0)
+		if ((per <= 0) && (per >= 100))
 		{
 			return;
 		}

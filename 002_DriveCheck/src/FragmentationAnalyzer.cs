@@ -248,7 +248,7 @@ public sealed class FragmentationAnalyzer
     }
 
     // Only a batch shorter than 4096 bytes closes a pending run. Otherwise the run continues into
-    // the next batch.
+    // the next batch. With nothing pending, the last collected run is dropped.
     if( bitmap.Total.Low / 8 < 4096 )
     {
       if( freeRunLength != 0 )
@@ -261,6 +261,9 @@ public sealed class FragmentationAnalyzer
         currentCluster += freeRunLength;
         return;
       }
+
+      if( runs.Count > 0 )
+        runs.RemoveAt( runs.Count - 1 );
     }
   }
 

@@ -14,7 +14,7 @@ public sealed class LargeIntConverter
 
   internal static long ToLong( DiskInterop.LargeInt value )
   {
-    return ((long)value.High << 32) | (uint)value.Low;
+    return value.High + value.Low;
   }
 
   internal static int GetLowPart( long value )

@@ -384,6 +384,10 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     }
 
     private void OnRunFinished() {
+        // As in OnProgressChanged, a run ended by CloseForm does not marshal onto the closing form.
+        if (mExiting) {
+            return;
+        }
         if (InvokeRequired) {
             Invoke(new MethodInvoker(OnRunFinished));
             return;
@@ -394,8 +398,8 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
             CommandArgs args = mProcessRunner.runArgs;
 
             if (mProcessRunner.IsCommandSent()) {
-                // The key uses the first character of the drive, e.g. "C:" gives "WarningShownC".
-                mSettings.SetEntry("WarningShown" + args.GetCommandLine().Substring(0, 1), DateTime.Now);
+                // The key names the whole drive without its colon, e.g. "C:" gives "WarningShownC".
+                mSettings.SetEntry("WarningShown" + args.GetCommandLine().TrimEnd(':'), DateTime.Now);
                 MessageBox.Show(this, mTrans.GetEntry("TID_UPD_SMART_WARNING"), mTrans.GetEntry("TID_SMART_WARNING"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 EnableUi();
                 log.Debug("Checking disk " + args.GetCommandLine());
@@ -406,7 +410,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
             DialogResult dialogResult = DialogResult.None;
             MessageDialog messageDialog;
 
-            SettingEntry setting = mSettings.GetEntry("WarningShown" + args.GetCommandLine().Substring(0, 1));
+            SettingEntry setting = mSettings.GetEntry("WarningShown" + args.GetCommandLine().TrimEnd(':'));
             if (setting != null) {
                 DateTime time = setting.DateValue.Value;
                 TimeSpan elapsed = DateTime.Now - time;
@@ -564,7 +568,9 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
 
     private void CloseForm() {
         // Mono's Application.Exit raises FormClosing again from inside itself; the second call returns here.
-        if (mExiting) return;
+        if (mExiting) {
+            return;
+        }
         // This is set first so progress callbacks stop touching the form during shutdown.
         mExiting = true;
         mProcessRunner.Stop(true);
@@ -572,8 +578,8 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     }
 
     /// <summary>
-    /// The exit item calls CloseForm, and Application.Exit raises FormClosing, so CloseForm can run
-    /// twice.
+    /// The exit item calls CloseForm, and Application.Exit raises FormClosing, which calls it again;
+    /// the second call returns at once.
     /// </summary>
     private void mainForm_Closing(object sender, FormClosingEventArgs e) {
         CloseForm();
@@ -592,12 +598,12 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                     break;
                 }
 
-                var elements = new List<DriveCheck.GUI.ChartElement>();
+                var elements = new List<ChartElement>();
 
-                var freeElement = new DriveCheck.GUI.ChartElement(mTrans.GetEntry("TID_FREE_SPACE"));
+                var freeElement = new ChartElement(mTrans.GetEntry("TID_FREE_SPACE"));
                 freeElement.Value = drive.TotalFreeSpace;
 
-                var usedElement = new DriveCheck.GUI.ChartElement(mTrans.GetEntry("TID_USED_SPACE"));
+                var usedElement = new ChartElement(mTrans.GetEntry("TID_USED_SPACE"));
                 // For example, a 500 GB drive with 120 GB free gives points of 120 GB free and 380
                 // GB used. TotalFreeSpace ignores per-user quotas.
                 usedElement.Value = drive.TotalSize - drive.TotalFreeSpace;
@@ -782,6 +788,16 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     }
 
     private void mainForm_Shown(object sender, EventArgs e) {
+        // Under Mono the question below disables the splash's form too, and a disabled form ignores
+        // the fade's Close, so the splash is closed on its own thread first.
+        SplashForm splash = SplashForm.GetInstance();
+        if (splash != null && splash.IsHandleCreated) {
+            try {
+                splash.Invoke(new MethodInvoker(splash.Close));
+            } catch (InvalidOperationException) {
+            }
+        }
+
         try {
             if (!Program.Settings.GetValue("HTMPopupShown", false)) {
                 // The flag is stored before asking, so the question appears only once even if the

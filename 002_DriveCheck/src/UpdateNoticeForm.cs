@@ -156,9 +156,9 @@ sealed public partial class UpdateNoticeForm : XtraForm {
             outS = entry.Value;
         }
 
-        // At most 100 parts; from the 100th entry on, the rest stays joined with '#' and never
-        // equals a single entry.
-        string[] knownEntries = outS.Split(new[] { '#' }, 100);
+        // At most 100 parts; from the 100th entry on, the rest stays joined with the separator and
+        // never equals a single entry.
+        string[] knownEntries = outS.Split(new[] { StringTable.GetString(-14519971) }, 100, StringSplitOptions.None);
 
         // das wollen wir vergleichen
         foreach (string knownEntry in knownEntries) {
@@ -370,7 +370,7 @@ sealed public partial class UpdateNoticeForm : XtraForm {
         }
 
 
-        string[] knownEntries = line.Split(new[] { '#' }, 100);
+        string[] knownEntries = line.Split(new[] { StringTable.GetString(-14519971) }, 100, StringSplitOptions.None);
 
         foreach (string knownEntry in knownEntries) {
             // Stored entries are added only if non-empty and not yet present.
@@ -389,7 +389,9 @@ sealed public partial class UpdateNoticeForm : XtraForm {
                 isFirst = false;
             }
             else {
-                serializedString = serializedString + '#' + meanSif;
+                // This separator must match the one in the reading Split calls, or the whole
+                // list reads back as one entry.
+                serializedString = serializedString + StringTable.GetString(-14519971) + meanSif;
             }
         }
 

@@ -1,5 +1,5 @@
-// Plain replacement for the maker's lite-registration library. The check stays in force: while the
-// settings hold no registration for the product id, the registration dialog is shown on each start.
+// Plain replacement for the maker's lite-registration library. The check stays in force: the registration
+// dialog is shown on each start.
 using System.Windows.Forms;
 using AbFlexTrans;
 using AbSettingsKeeper;
@@ -10,9 +10,7 @@ namespace AbLiteRegistration
     {
         public static void ShowRegistrationDialogIfNecessary(LanguageInfo li, SettingsKeeper sk, string productId)
         {
-            if (sk.GetEntry(RegistrationForm.GetRegistrationKey(productId)) != null)
-                return;
-            using (var form = new RegistrationForm(sk, productId))
+            using (var form = new RegistrationForm(productId))
                 form.ShowDialog();
         }
     }

@@ -1,28 +1,20 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using AbSettingsKeeper;
 
 namespace AbLiteRegistration
 {
-    // Name, e-mail and key fields; Register asks the registration server and stores the key only when
-    // the server accepts it; Later closes the dialog.
+    // Name, e-mail and key fields; Register asks the registration server and closes the dialog only when
+    // the server accepts it, else shows its answer; Later closes the dialog.
     internal sealed class RegistrationForm : Form
     {
-        readonly SettingsKeeper settings;
         readonly string productId;
         readonly TextBox nameBox = new TextBox();
         readonly TextBox emailBox = new TextBox();
         readonly TextBox keyBox = new TextBox();
 
-        internal static string GetRegistrationKey(string productId)
+        public RegistrationForm(string id)
         {
-            return "LiteRegistration_" + productId;
-        }
-
-        public RegistrationForm(SettingsKeeper sk, string id)
-        {
-            settings = sk;
             productId = id;
             Text = "Registration";
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -54,7 +46,6 @@ namespace AbLiteRegistration
             string answer;
             if (RegistrationServer.Register(productId, nameBox.Text, emailBox.Text, keyBox.Text, out answer))
             {
-                settings.SetEntry(GetRegistrationKey(productId), keyBox.Text);
                 DialogResult = DialogResult.OK;
                 return;
             }

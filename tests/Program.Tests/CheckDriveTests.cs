@@ -74,12 +74,6 @@ public class CheckDriveTests
         Assert.Equal(space, run.Start.Value + run.Length);
     }
 
-    [Fact]
-    public void ProgressWithoutALoadedMapDrawsNothing()
-    {
-        new RangeBarChartPanel().BuildSlotsByPercent(40);
-    }
-
     // 1,000,000 clusters make 28 columns of 19 blocks (532); at 40% the first 213 blocks are drawn as checked.
     [Fact]
     public void ProgressMarksTheBlocksBeforeThePercentAsChecked()

@@ -443,7 +443,7 @@ namespace DriveCheck.Tips
 
                 System.Diagnostics.Process.Start(@Settings.Default.recommendedDefrag + ".exe");
                 Program.driveCheckForm.Close();
-                DevExpress.XtraEditors.XtraMessageBox.Show(language.strings[Strings.ID_PurgatioStart], Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DevExpress.XtraEditors.XtraMessageBox.Show(language.strings[Strings.ID_PurgatioStart], Application.ProductName, MessageBoxButtons.OK, System.Drawing.SystemIcons.Warning);
                 // SkipEvents is set after Close returns, so handlers run by Close still see the
                 // earlier value.
                 Program.driveCheckForm.SkipEvents = true;
@@ -458,7 +458,7 @@ namespace DriveCheck.Tips
                 log.Error("Error in PGST4",ex);
                 log.Info("who called? Settings:" + abSetKeeper.autodefragWished.ToString() + " " + abSetKeeper.useNotifyIcon.ToString() + "  " + abSetKeeper.runAtStartup.ToString() + "  " + abSetKeeper.language ); 
 
-                DevExpress.XtraEditors.XtraMessageBox.Show(language.strings[Strings.ID_PurgatioCanNotStart], Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DevExpress.XtraEditors.XtraMessageBox.Show(language.strings[Strings.ID_PurgatioCanNotStart], Application.ProductName, MessageBoxButtons.OK, System.Drawing.SystemIcons.Warning);
 
                 // Call the Program
                 System.Diagnostics.Process process = new System.Diagnostics.Process();
