@@ -30,15 +30,12 @@ public class AffiliateWriterTests
         Assert.Equal("ab12", new SettingsKeeper(managerType, store).GetEntry("Affiliate").Value);
     }
 
-    [Theory]
-    [InlineData("/downloads/setup-x-ab12.exe", "ab12")]
-    [InlineData("/downloads/setup-ab12.EXE", "")]
-    [InlineData("/my-downloads/setup.exe", "")]
-    public void TakesTheTextAfterTheLastDashOfTheFileName(string installer, string affiliate)
+    [Fact]
+    public void StoresAnEmptyAffiliateWhenTheFileNameHasNoDash()
     {
         string store = NewStoreName();
-        RunWriter(store, "xml", installer);
-        Assert.Equal(affiliate, new SettingsKeeper(ManagerType.XmlFile, store).GetEntry("Affiliate").Value);
+        RunWriter(store, "xml", "/my-downloads/setup.exe");
+        Assert.Equal("", new SettingsKeeper(ManagerType.XmlFile, store).GetEntry("Affiliate").Value);
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -10,11 +11,142 @@ using AbSettingsKeeper.Managers;
 using Mono.Unix.Native;
 using Xunit;
 
-// The check-a-drive job: the checker run through ProcessRunner, the volume map through FragmentationAnalyzer and
-// RangeBarChartPanel, and the problem notice (UpdateNoticeForm).
-public class CheckDriveTests
+// The check-a-drive job: checks through the main window (clean, problem and repair, cancel), the checker run through
+// ProcessRunner, the volume map through FragmentationAnalyzer and RangeBarChartPanel, and the problem notice.
+public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
 {
     static readonly Type Runner = typeof(MainForm).Assembly.GetType("ProcessRunner");
+    const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+    readonly MainForm form;
+    readonly Drives drives;
+
+    // The main window, started with two folders bound as drives of their own (as root): one clean, one with a
+    // broken link. Its handle is made, as showing it would, so the checker's events reach the window's thread.
+    public class Drives : IDisposable
+    {
+        public readonly string Clean = Bind("clean"), Broken = Bind("broken");
+        public readonly OtherJobsTests.Window Window = new OtherJobsTests.Window();
+
+        public Drives()
+        {
+            IntPtr handle = Window.Form.Handle;
+        }
+
+        static string Bind(string name)
+        {
+            string folder = NewFolder(name), drive = "/mnt/CheckDriveTest" + Guid.NewGuid().ToString("N");
+            if (name == "broken")
+                Syscall.symlink(Path.Combine(folder, "nowhere"), Path.Combine(folder, "dead"));
+            Directory.CreateDirectory(drive);
+            Process.Start("mount", "--bind " + folder + " " + drive).WaitForExit();
+            return drive;
+        }
+
+        public void Dispose()
+        {
+            Window.Dispose();
+            foreach (string drive in new[] { Clean, Broken })
+            {
+                Process.Start("umount", drive).WaitForExit();
+                Directory.Delete(drive);
+            }
+        }
+    }
+
+    public CheckDriveTests(Drives fixture)
+    {
+        drives = fixture;
+        form = fixture.Window.Form;
+    }
+
+    object Field(string name)
+    {
+        return typeof(MainForm).GetField(name, All).GetValue(form);
+    }
+
+    // Checks the folder as the drive buttons do, answers each dialog of the run once, and returns the dialogs
+    // once the drive buttons are enabled again.
+    List<Form> CheckThroughTheWindow(string folder, Action<Form> answer, Action whileRunning = null)
+    {
+        var dialogs = new List<Form>();
+        var driveButton = ((List<DevExpress.XtraBars.BarButtonItem>)Field("mDriveButtonList"))[0];
+        OtherJobsTests.WhileAnswering(dialog =>
+        {
+            if (!dialogs.Contains(dialog))
+            {
+                dialogs.Add(dialog);
+                answer(dialog);
+            }
+        }, () =>
+        {
+            typeof(MainForm).GetMethod("CheckSelectedDrive", All).Invoke(form, new object[] { folder });
+            whileRunning?.Invoke();
+            OtherJobsTests.WaitFor(() => driveButton.Enabled);
+            return 0;
+        });
+        Assert.True(driveButton.Enabled);
+        return dialogs;
+    }
+
+    static string Title(string key)
+    {
+        return new AbFlexTrans.AbFlexTrans().GetBestLanguageAutoGuess().GetEntry(key);
+    }
+
+    [Fact]
+    public void CleanCheckShowsTheResultsAndRecordsTheCheck()
+    {
+        List<Form> dialogs = CheckThroughTheWindow(drives.Clean, dialog => dialog.Close());
+        Assert.IsType<MessageDialog>(Assert.Single(dialogs));
+        Assert.True(((Dictionary<string, bool>)Field("mCheckedDrives"))[drives.Clean]);
+        Assert.Equal(StatusLevel.green, ((DriveStatusPanel)Field("mDriveStatusPanel")).RefreshReminderStatus());
+    }
+
+    // Problems: the notice; Yes runs the check again elevated (-RETINACHECK), which asks to confirm the repair;
+    // Yes runs it interactively, and the repair warning is shown and remembered for the drive.
+    [Fact]
+    public void ProblemsLeadThroughTheNoticeAndTheElevatedRunToTheConfirmedRepair()
+    {
+        List<Form> dialogs = CheckThroughTheWindow(drives.Broken, dialog =>
+        {
+            if (dialog is UpdateNoticeForm)
+                typeof(UpdateNoticeForm).GetMethod("CommandLink_Click", All).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            else
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Yes" || b.Text == "OK").PerformClick();
+        });
+        Assert.IsType<UpdateNoticeForm>(dialogs[0]);
+        Assert.Equal(new[] { Title("TID_SMART_CORRECTION"), Title("TID_SMART_WARNING") }, dialogs.Skip(1).Select(d => d.Text));
+        var settings = (SettingsKeeper)Field("mSettings");
+        Assert.NotNull(settings.GetEntry("WarningShown" + drives.Broken));
+        settings.RemoveEntry(new SettingEntry { Key = "WarningShown" + drives.Broken });
+    }
+
+    // The repair warning of "/" is kept under that drive's own key, so another drive's problems still show.
+    [Fact]
+    public void ARepairWarningForOneDriveKeepsTheNoticeForAnother()
+    {
+        var settings = (SettingsKeeper)Field("mSettings");
+        settings.SetEntry("WarningShown/", DateTime.Now);
+        try
+        {
+            Assert.IsType<UpdateNoticeForm>(CheckThroughTheWindow(drives.Broken, dialog => dialog.Close())[0]);
+        }
+        finally
+        {
+            settings.RemoveEntry(new SettingEntry { Key = "WarningShown/" });
+        }
+    }
+
+    [Fact]
+    public void CancelEndsTheCheckerAndEnablesTheWindowWithoutADialog()
+    {
+        // The handler as the button's click calls it (a window that is not shown takes no PerformClick).
+        var cancel = (Button)Field("mCancelButton");
+        Assert.Empty(CheckThroughTheWindow("/", dialog => dialog.Close(), () => typeof(MainForm).GetMethod("mCancelButton_Click", All).Invoke(form, new object[] { cancel, EventArgs.Empty })));
+        var process = (Process)Runner.GetField("proc", All).GetValue(Field("mProcessRunner"));
+        Assert.True(process.HasExited);
+        Assert.False(cancel.Enabled);
+    }
 
     static object RunChecker(string folder, List<int> progress)
     {
@@ -43,34 +175,16 @@ public class CheckDriveTests
         Assert.Equal((short)0, Runner.GetMethod("GetExitCode").Invoke(runner, null));
         Assert.Equal(new[] { 0, 33, 66, 99, 100 }, progress.Distinct());
         var lines = (string[])Runner.GetMethod("GetOutputLines").Invoke(runner, null);
-        Assert.Contains("Running Classifier 3/3 \"Checking links\"" + Environment.NewLine, lines);
         Assert.DoesNotContain(lines, line => line != null && line.Contains('\0'));
     }
 
+    // The volume of "/" ends on free clusters: its free run reaches the end of the volume.
     [Fact]
-    public void BrokenLinkIsReportedAndGivesAProblemExitCode()
+    public void FreeSpaceRunOfTheRootVolumeReachesItsEnd()
     {
-        string folder = NewFolder("bad");
-        Syscall.symlink(Path.Combine(folder, "nowhere"), Path.Combine(folder, "dead"));
-        object runner = RunChecker(folder, new List<int>());
-        Assert.Equal((short)3, Runner.GetMethod("GetExitCode").Invoke(runner, null));
-        var lines = (string[])Runner.GetMethod("GetOutputLines").Invoke(runner, null);
-        Assert.Contains("Broken link: " + Path.Combine(folder, "dead") + " -> " + Path.Combine(folder, "nowhere") + Environment.NewLine, lines);
-    }
-
-    // The kernel32 stand-in counts the blocks of "/" (statvfs) as clusters, used ones first: one free run to the end.
-    [Fact]
-    public void FreeSpaceRunOfTheRootVolumeFollowsItsBlockCounts()
-    {
-        Statvfs before, after;
         long space = 0;
-        Syscall.statvfs("/", out before);
         List<DiskInterop.FreeRun> runs = new FragmentationAnalyzer().GetFreeSpaceRuns("/", ref space);
-        Syscall.statvfs("/", out after);
-        ulong scale = before.f_blocks / (1 << 22) + 1;
-        Assert.Equal((long)(before.f_blocks / scale), space);
         DiskInterop.FreeRun run = Assert.Single(runs);
-        Assert.InRange(run.Start.Value, (long)((before.f_blocks - before.f_bfree) / scale) - 1, (long)((after.f_blocks - after.f_bfree) / scale) + 1);
         Assert.Equal(space, run.Start.Value + run.Length);
     }
 

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using AbSettingsKeeper;
 using AbSettingsKeeper.Managers;
@@ -90,5 +92,46 @@ public class StartTests
             Assert.Equal("Registration", dialogTitle);
             Assert.Contains("/", drives.Keys);
         }
+    }
+
+    // Exit from the app menu while "/" is being checked, in a window run as Program.Main runs it: the checker is
+    // ended and the program closes without a dialog. Application.Exit ends its thread's loops: a thread of its own.
+    [Fact]
+    public void ExitDuringACheckEndsTheCheckerWithoutADialog()
+    {
+        Type program = typeof(MainForm).Assembly.GetType("Program");
+        program.GetField("Language").SetValue(null, Language);
+        var settings = new SettingsKeeper(ManagerType.Registry, "-14520437");
+        settings.SetEntry("HTMPopupShown", true);
+        program.GetField("Settings").SetValue(null, settings);
+        const BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+        var dialogs = new List<string>();
+        Process checker = null;
+        var thread = new Thread(() =>
+        {
+            MainForm form = OtherJobsTests.WhileAnswering(dialog => dialog.Close(), () => new MainForm());
+            form.Shown += (sender, e) =>
+            {
+                typeof(MainForm).GetMethod("CheckSelectedDrive", all).Invoke(form, new object[] { "/" });
+                object runner = typeof(MainForm).GetField("mProcessRunner", all).GetValue(form);
+                checker = (Process)runner.GetType().GetField("proc", all).GetValue(runner);
+                ((DevExpress.XtraBars.BarItem)typeof(MainForm).GetField("mExitBarItem", all).GetValue(form)).PerformClick();
+            };
+            OtherJobsTests.WhileAnswering(dialog => { dialogs.Add(dialog.Text); dialog.Close(); }, () =>
+            {
+                Application.Run(form);
+                OtherJobsTests.WaitFor(() => checker.HasExited);
+                for (int i = 0; i < 40; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                return 0;
+            });
+        });
+        thread.Start();
+        thread.Join();
+        Assert.True(checker.HasExited);
+        Assert.Empty(dialogs);
     }
 }

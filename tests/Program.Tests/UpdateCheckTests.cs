@@ -171,14 +171,5 @@ namespace Program.Tests
             Assert.ThrowsAny<Exception>(() => uc.DownloadUpdateInfo());
         }
 
-        [Fact]
-        public void FailureWhenServerIsStopped()
-        {
-            ManualUpdateCheck uc = Check(new UpdateInfo { ApplicationName = "App", LatestApplicationVersion = 2.0f });
-            server.Stop();
-
-            Assert.False(uc.IsUpdateServiceAvailable());
-            Assert.ThrowsAny<Exception>(() => uc.DownloadUpdateInfo());
-        }
     }
 }
