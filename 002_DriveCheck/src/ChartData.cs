@@ -3,9 +3,9 @@
 /// </summary>
 public enum ChartData
 {
-  USED,
-  UNALLOCATED,
-  BAD,
-  RESERVED,
-  SKIPPED
+	USED,
+	UNALLOCATED,
+	BAD,
+	RESERVED,
+	SKIPPED
 }

@@ -3,9 +3,9 @@
 /// </summary>
 public enum DefragAge
 {
-  Unknown,
-  Never,
-  Recent,
-  Moderate,
-  Old
+	Unknown,
+	Never,
+	Recent,
+	Moderate,
+	Old
 }

@@ -65,10 +65,9 @@ namespace DevExpress.Utils
     public class DefaultToolTipController : Component
     {
         readonly ToolTip tip = new ToolTip();
-        readonly Dictionary<Control, DefaultBoolean> allowHtml = new Dictionary<Control, DefaultBoolean>();
         public DefaultToolTipController() { }
         public DefaultToolTipController(IContainer c) { c.Add(this); }
-        public void SetAllowHtmlText(Control control, DefaultBoolean value) { allowHtml[control] = value; }
+        public void SetAllowHtmlText(Control control, DefaultBoolean value) { }
         public void SetToolTip(Control control, string value) { tip.SetToolTip(control, value); }
         public void SetSuperTip(Control control, SuperToolTip value) { tip.SetToolTip(control, value?.ToString()); }
         protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }

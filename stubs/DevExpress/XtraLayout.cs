@@ -1,6 +1,5 @@
 // A stand-in for the commercial DevExpress library (DevExpress.XtraLayout), built on Windows Forms:
 // items are placed at their designed bounds, scaled to the control's size; a tabbed group shows only its selected page.
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -90,28 +89,16 @@ namespace DevExpress.XtraLayout
         LayoutGroup selected;
         public LayoutItemCollection TabPages { get; } = new LayoutItemCollection();
         public DefaultBoolean ShowTabHeader { get; set; } = DefaultBoolean.Default;
-        public LayoutGroup SelectedTabPage { get => selected; set { selected = value; Owner?.PerformLayout(); Owner?.Invalidate(); } }
+        public LayoutGroup SelectedTabPage { get => selected; set { selected = value; Owner?.PerformLayout(); } }
         public int SelectedTabPageIndex
         {
             get => TabPages.IndexOf(selected);
             set { if (value >= 0 && value < TabPages.Count) SelectedTabPage = (LayoutGroup)TabPages[value]; }
         }
 
-        // With headers shown, the pages' texts stand in a row on top; a click on one selects it.
         internal override void Arrange(LayoutControl owner, Rectangle r)
         {
             Owner = owner;
-            if (ShowTabHeader != DefaultBoolean.False)
-            {
-                int x = r.X;
-                foreach (LayoutGroup page in TabPages)
-                {
-                    int w = TextRenderer.MeasureText(page.Text ?? "", owner.Font).Width + 16;
-                    owner.Headers.Add(Tuple.Create(new Rectangle(x, r.Y, w, 22), this, page));
-                    x += w;
-                }
-                r = Rectangle.FromLTRB(r.X, r.Y + 22, r.Right, r.Bottom);
-            }
             foreach (var page in TabPages) if (page != selected) page.Hide(owner);
             if (selected != null) selected.Arrange(owner, r);
         }
@@ -128,8 +115,6 @@ namespace DevExpress.XtraLayout
 
     public class LayoutControl : ContainerControl, ISupportInitialize, IStyleController
     {
-        internal readonly List<Tuple<Rectangle, TabbedGroup, LayoutGroup>> Headers = new List<Tuple<Rectangle, TabbedGroup, LayoutGroup>>();
-        public LayoutControl() { ResizeRedraw = true; }
         public LayoutAppearanceCollection Appearance { get; } = new LayoutAppearanceCollection();
         public LayoutControlGroup Root { get; set; }
         public void BeginUpdate() { SuspendLayout(); }
@@ -140,25 +125,7 @@ namespace DevExpress.XtraLayout
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
-            Headers.Clear();
             Root?.Arrange(this, ClientRectangle);
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            foreach (var h in Headers)
-            {
-                e.Graphics.FillRectangle(h.Item2.SelectedTabPage == h.Item3 ? SystemBrushes.Window : SystemBrushes.Control, h.Item1);
-                e.Graphics.DrawRectangle(SystemPens.ControlDark, h.Item1);
-                TextRenderer.DrawText(e.Graphics, h.Item3.Text, Font, h.Item1, ForeColor);
-            }
-        }
-
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            base.OnMouseClick(e);
-            foreach (var h in Headers.ToArray()) if (h.Item1.Contains(e.Location)) h.Item2.SelectedTabPage = h.Item3;
         }
     }
 }

@@ -9,12 +9,9 @@ namespace DriveCheck
     /// </summary>
     static class LanguageHandler
     {
-        public static LanguageInfo Current { get; private set; }
-
         /// <summary>The language file whose culture is the given code (e.g. "de"); null, and English, when none is shipped.</summary>
         public static LanguageInfo LoadInitial(string culture)
         {
-            Current = null;
             if (Directory.Exists(AbFlexTrans.AbFlexTrans.LanguageFolder))
             {
                 foreach (string file in Directory.GetFiles(AbFlexTrans.AbFlexTrans.LanguageFolder, "*.xml"))
@@ -22,17 +19,15 @@ namespace DriveCheck
                     LanguageInfo language = new LanguageInfo(file);
                     if (language.LanguageCultureName == culture)
                     {
-                        Current = language;
-                        break;
+                        return language;
                     }
                 }
             }
-            return Current;
+            return null;
         }
 
         public static void RevertToEnglish()
         {
-            Current = null;
         }
     }
 }
