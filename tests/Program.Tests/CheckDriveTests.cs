@@ -16,6 +16,7 @@ using Xunit;
 public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
 {
     static readonly Type Runner = typeof(MainForm).Assembly.GetType("ProcessRunner");
+    static readonly AbFlexTrans.LanguageInfo Language = new AbFlexTrans.AbFlexTrans().GetBestLanguageAutoGuess();
     const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
     readonly MainForm form;
     readonly Drives drives;
@@ -88,11 +89,6 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
         return dialogs;
     }
 
-    static string Title(string key)
-    {
-        return new AbFlexTrans.AbFlexTrans().GetBestLanguageAutoGuess().GetEntry(key);
-    }
-
     [Fact]
     public void CleanCheckShowsTheResultsAndRecordsTheCheck()
     {
@@ -115,7 +111,7 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
                 dialog.Controls.OfType<Button>().First(b => b.Text == "Yes" || b.Text == "OK").PerformClick();
         });
         Assert.IsType<UpdateNoticeForm>(dialogs[0]);
-        Assert.Equal(new[] { Title("TID_SMART_CORRECTION"), Title("TID_SMART_WARNING") }, dialogs.Skip(1).Select(d => d.Text));
+        Assert.Equal(new[] { Language.GetEntry("TID_SMART_CORRECTION"), Language.GetEntry("TID_SMART_WARNING") }, dialogs.Skip(1).Select(d => d.Text));
         var settings = (SettingsKeeper)Field("mSettings");
         Assert.NotNull(settings.GetEntry("WarningShown" + drives.Broken));
         settings.RemoveEntry(new SettingEntry { Key = "WarningShown" + drives.Broken });
@@ -202,8 +198,7 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
 
     static UpdateNoticeForm NewNotice(SettingsKeeper settings, string[] lines)
     {
-        var language = new AbFlexTrans.AbFlexTrans().GetBestLanguageAutoGuess();
-        return new UpdateNoticeForm(language, lines, settings, 3);
+        return new UpdateNoticeForm(Language, lines, settings, 3);
     }
 
     // Program lines carry the two output markers of the string table; "ask later" keeps them for 7 days.
