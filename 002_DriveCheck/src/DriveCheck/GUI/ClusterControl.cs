@@ -226,7 +226,7 @@ namespace DriveCheck.GUI
         /// <param name="clType"></param>
         public void changeClusterSeriesPoint(List<int> keys, ClusterType clType)
         {
-            // Every key must already exist in mainMapRanges. A missing key gives a null cr.
+            // A key not yet in mainMapRanges gets a new range point: its row as argument, its key as value.
             ClusterRange cr;
 
             // Cycle through our keys
@@ -234,6 +234,8 @@ namespace DriveCheck.GUI
             {
                 // get our content object belonging to that key from mapRanges
                 cr = (ClusterRange)mainMapRanges[keys[i]];
+                if (cr == null)
+                    cr = new ClusterRange(clType, new SeriesPoint(keys[i] / RangesPerRow, keys[i]));
                 // erase values of that range
 
                 // set our counter one up on corresponding ClusterType
@@ -391,7 +393,7 @@ namespace DriveCheck.GUI
                 }
 
                 // cycle theough all SPs and remove the one that is found
-                for (int j = 0; j < s.Points.Count; j++)
+                for (int j = s.Points.Count - 1; j >= 0; j--)
                 {
                     SeriesPoint toCompareSP = s.Points[j];
 
@@ -464,7 +466,7 @@ namespace DriveCheck.GUI
                 Win32Helper.FileClusters fc = new Win32Helper.FileClusters();
                 fc.LCN = volumeFreeClusters[i].StartingCluster.LowPart;
                 fc.NumberOfClusters = volumeFreeClusters[i].NumberOfClusters.LowPart;
-                AddProgress(0);
+                changeCluster(fc, ClusterType.Free);
             }
 
             GC.Collect();
