@@ -147,7 +147,7 @@ namespace DriveCheck.Check
                 progressAsPercent = 0;
             }
             // as they start from the beginning
-            if (outputLine.StartsWith("Stage 1: Examining basic file system structure ..."))
+            else if (outputLine.StartsWith("Stage 1: Examining basic file system structure ..."))
             {
                 phaseOfChkDsk = LocalizedMessages.NewPhase;
                 phaseOfChkDskNumber = 1;
@@ -270,6 +270,8 @@ namespace DriveCheck.Check
         /// value to the UI thread 
         /// </summary>
         public void KillProcess(bool dispose) {
+            // a cancelled check reports Cancelled only, not CheckFinished
+            scanProcess.Exited -= ProcessExited;
             scanProcess.Kill();
             scanProcess.WaitForExit();
 
