@@ -40,6 +40,7 @@ namespace DriveCheck.GUI
         /// <returns></returns>
         public Win32Helper.FileClusters GetFileBitmap(String fileName)
         {
+            const int ERROR_MORE_DATA = 234;
             // Forward slashes become backslashes, so "C:/x" reaches CreateFile as "C:\x".
             StringBuilder sFileName = new StringBuilder();
             sFileName.Append(fileName);
@@ -74,23 +75,29 @@ namespace DriveCheck.GUI
                 clusterCount = (ulong) extent.NextVcn.LowPart;
                 retPointers = extent.ExtentCount;
 
+                // One extent comes back per call: the call fails with ERROR_MORE_DATA while more
+                // follow from its NextVcn, and succeeds on the last one.
                 for (i = 0; i < retPointers; i++)
                 {
                     fc.FileFragments.Add(new Win32Helper.FileFragmentSt(extent.Lcn.LowPart, clusterCount));
-                    clusterCount -= extent.NextVcn.LowPart;
-                    input.StartingVcn.LowPart = (uint)clusterCount;
+                    fc.continuousClusters += (int) clusterCount;
+                    if (bresult)
+                        break;
+                    input.StartingVcn.LowPart = extent.NextVcn.LowPart;
                     bresult = Win32Helper.DeviceIoControl(hFile, Win32Helper.FSCTL_GET_RETRIEVAL_POINTERS, ref input, (uint)Marshal.SizeOf(input), out extent, (uint)Marshal.SizeOf(extent), out bytesReturned, 0);
                     
-                    clusterCount = (ulong) extent.NextVcn.LowPart;
-                    fc.continuousClusters += (int) clusterCount;
+                    clusterCount = (ulong) (extent.NextVcn.LowPart - input.StartingVcn.LowPart);
+                    retPointers += extent.ExtentCount;
 
-                    // Error rules: ERROR_NOT_READY returns the fragments gathered so far.
-                    // ERROR_HANDLE_EOF logs and returns an empty FileClusters. Any other code is
-                    // thrown as a Win32Exception.
+                    // Error rules: ERROR_MORE_DATA goes on with the next extent. ERROR_NOT_READY
+                    // returns the fragments gathered so far. ERROR_HANDLE_EOF logs and returns an
+                    // empty FileClusters. Any other code is thrown as a Win32Exception.
                     if (!bresult)
                     {
                         // if not .NotReady, because the fs probably is NTFS
                         System.ComponentModel.Win32Exception ex = new Win32Exception(Marshal.GetLastWin32Error());
+                        if(ex.NativeErrorCode == ERROR_MORE_DATA)
+                            continue;
                         if(ex.NativeErrorCode != Win32Helper.ERROR_NOT_READY) {
                             if(ex.NativeErrorCode == Win32Helper.ERROR_HANDLE_EOF) { // while defrag of Bigfile.tmp
                                 Tracer.LogExThread(new ApplicationException("Errors during partition check ERROR_HANDLE_EOF" + ": " + ex.Message), Environment.StackTrace);
@@ -98,6 +105,7 @@ namespace DriveCheck.GUI
                                 Win32Helper.CloseHandle(hFile);
                                 return fc;
                             }
+                            Win32Helper.CloseHandle(hFile);
                             throw ex;
                         }
                         else {
@@ -156,7 +164,8 @@ namespace DriveCheck.GUI
             // structure to release.
             Marshal.StructureToPtr(mFile, buffer, false);
 
-            status = (System.Int32)InvokeDeviceIOControl(volHandle, ioControlCode, mFile.StartingLcn,ref bufSize, ref ret, inSize);
+            IntPtr outBuffer;
+            status = Win32Helper.DeviceIoControl(volHandle, ioControlCode, buffer, inSize, out outBuffer, 0, out bufSize, 0) ? 1 : 0;
 
             Marshal.FreeHGlobal(buffer);
 
@@ -211,6 +220,7 @@ namespace DriveCheck.GUI
                 {
                     Debug.WriteLine("Unable to dismount volume");
                     Marshal.FreeHGlobal(OutBuffer1);
+                    Win32Helper.CloseHandle(hVolume);
 
                     return new IntPtr(-1);
                 }
@@ -219,6 +229,7 @@ namespace DriveCheck.GUI
             }
             else
             {//if hVolume
+                Marshal.FreeHGlobal(lpInBuffer);
                 return (IntPtr.Zero);
             }
         }
@@ -245,6 +256,7 @@ namespace DriveCheck.GUI
                 Debug.WriteLine("Unable to unlock volume");
                 Marshal.FreeHGlobal(lpInBuffer);
                 Marshal.FreeHGlobal(lpOutBuffer);
+                Win32Helper.CloseHandle(hVolume);
                 return;
             }
             Win32Helper.CloseHandle(hVolume);
@@ -271,6 +283,7 @@ namespace DriveCheck.GUI
             // cluster is in use. Example: byte 0x0F marks clusters 0–3 as used, and a free run
             // starts at LCN 4.
             uint lcn = 0;
+            clusterFreeCount = 0;
             bool allOccupied = false;
             bool chunkInProgress = false;
             Win32Helper.VolumeFreeClusters vfc;
@@ -290,13 +303,14 @@ namespace DriveCheck.GUI
                             // A run starts at the first clear bit after a set bit, or at LCN 0.
                             // The run is recorded when the next set bit is reached.
                             vfc.StartingCluster.LowPart = lcn;
-                            vfc.NumberOfClusters.LowPart = 0;
+                            vfc.NumberOfClusters.LowPart = 1;
+                            clusterFreeCount += 1;
                             chunkInProgress = true;
                         }
                         else
                         { // now get the total count of clusters free
                             vfc.NumberOfClusters.LowPart += 1;
-                            clusterFreeCount = vfc.NumberOfClusters.LowPart;
+                            clusterFreeCount += 1;
                         }
                     }
                     else
