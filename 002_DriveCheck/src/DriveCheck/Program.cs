@@ -202,7 +202,7 @@ namespace DriveCheck
 							ApplicationInfo.ProgVersion,
 							AbCommons.PictureOffer.None.ToString());
 
-						Application.Run(new frmMain2());
+						Application.Run(driveCheckForm = new frmMain2());
 						log.Info("===> Main() Thread Splasher stop regularly" + Util.GetTimeStamp());
 					} finally {
 						// the Win7ToolbarService.Shutdown() was started in another thread, 

@@ -249,6 +249,7 @@ namespace DriveCheck.Tips
         public TipControl()
         {
             InitializeComponent();
+            language = LanguageHandler.LoadInitial(Settings.Default.ProgramLanguage);
             this.SuspendLayout();
             SetToolTip(lblFragmentation, Strings.ID_TipControl_FragmentationAutomatic, TipEnum.TipOk);
             SetToolTip(lblGarbage, Strings.ID_TipControl_GarbageAutomatic, TipEnum.TipOk);
@@ -433,7 +434,14 @@ namespace DriveCheck.Tips
         private void btnStartJetDrive_Click(object sender, EventArgs e) {
             // The executable name is the settings value with ".exe" appended, resolved the way
             // Process.Start resolves names.
-            System.Diagnostics.Process.Start(@Settings.Default.recommendedAntivirus + ".exe");
+            try {
+                System.Diagnostics.Process.Start(@Settings.Default.recommendedAntivirus + ".exe");
+            }
+            catch (Exception ex) {
+                log.Error("Error starting " + Settings.Default.recommendedAntivirus, ex);
+                DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, System.Drawing.SystemIcons.Warning);
+                return;
+            }
             Program.driveCheckForm.Close();
         }
 
