@@ -68,7 +68,7 @@ namespace DriveCheck
             showTime = DateTime.Now;
 
             progressBar1.Value = 0;
-            progressBar1.Maximum = VersionManager.DefaultWaitFormMinLength.Seconds;
+            progressBar1.Maximum = (int)Math.Ceiling(VersionManager.DefaultWaitFormMinLength.TotalSeconds);
             progressBar1.Step = 1;
             
 
@@ -177,7 +177,7 @@ namespace DriveCheck
                     if ((parent != null) && parent.InvokeRequired)
                     {
                         IAsyncResult result = parent.BeginInvoke(
-                            new EventHandler(CloseWaitForm), parent);
+                            new Action(waitForm.Close));
 
                         parent.EndInvoke(result);
                     }
