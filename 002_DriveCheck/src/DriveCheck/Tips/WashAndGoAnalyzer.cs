@@ -45,8 +45,14 @@ namespace DriveCheck.Tips
                 }
             }
 
+            DateTime saved;
+            if (!DateTime.TryParse(ret, out saved))
+            {
+                return WashAndGoStatus.STATUS_UNKNOWN;
+            }
+
             // get differences in minutes
-            var Diff = DateTime.Now - DateTime.Parse(ret);
+            var Diff = DateTime.Now - saved;
             var Status = GetStatusFromTimeSpan(Diff);
 
             return Status;
@@ -101,13 +107,13 @@ namespace DriveCheck.Tips
         {
             try
             {
-                var KeeperKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
+                using var KeeperKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
                 if (KeeperKey == null) { return null; }
 
-                var Settings = KeeperKey.OpenSubKey("ab Soft", true);
+                using var Settings = KeeperKey.OpenSubKey("ab Soft", true);
                 if (Settings == null) { return null; }
 
-                var ErrOld = Settings.OpenSubKey(Properties.Settings.Default.RegKeySettings, true);
+                using var ErrOld = Settings.OpenSubKey(Properties.Settings.Default.RegKeySettings, true);
                 if (ErrOld == null) { return null; }
 
 	        var SettingsKeeper =
