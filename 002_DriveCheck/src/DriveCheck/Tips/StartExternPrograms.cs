@@ -42,7 +42,7 @@ namespace DriveCheck.Tips
             {
                 // get installation path from the registry
                 RegistryKey Global = Registry.LocalMachine;
-                RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Prefetcher\Services\WashAndGoDefrag");
+                using RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Prefetcher\Services\WashAndGoDefrag");
                 if ((Definitions != null) && (Definitions.GetValue("Path") != null))
                 {
                     return true;
@@ -54,7 +54,7 @@ namespace DriveCheck.Tips
             {
                 // Get WaG information from the registry if defragment on idle is enabled
                 RegistryKey Global = Registry.LocalMachine;
-                RegistryKey Schedule = Global.OpenSubKey(@"SOFTWARE\Microsoft\Dfrg");
+                using RegistryKey Schedule = Global.OpenSubKey(@"SOFTWARE\Microsoft\Dfrg");
                 // On major version 6 an RSP value under Dfrg counts as not installed even if the
                 // shell extension is registered, so this check has to stay ahead of the CLSID
                 // lookup.
@@ -62,7 +62,7 @@ namespace DriveCheck.Tips
                 {
                     return false;
                 }
-                RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Extensions\WashAndGo");
+                using RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Extensions\WashAndGo");
                 if ((Definitions != null) && (Definitions.GetValue("CLSID") != null))
                 {
                     return true;
@@ -82,7 +82,7 @@ namespace DriveCheck.Tips
             if (Environment.OSVersion.Version.Major == 5)
             {
                 RegistryKey Global = Registry.LocalMachine;
-                RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Prefetcher\Services\WashAndGoDefrag");
+                using RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Prefetcher\Services\WashAndGoDefrag");
                 if (Definitions == null) { return; }
                 object tempDir = Definitions.GetValue("Path");
                 if (tempDir == null) { return; }
@@ -103,7 +103,7 @@ namespace DriveCheck.Tips
             if (Environment.OSVersion.Version.Major == 6)
             {
                 RegistryKey Global = Registry.LocalMachine;
-                RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Extensions\WashAndGo");
+                using RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Extensions\WashAndGo");
                 if (Definitions == null) { return; }
                 object tempDir = Definitions.GetValue("CLSID");
                 if (tempDir == null) { return; }
@@ -126,7 +126,7 @@ namespace DriveCheck.Tips
             try
             {
             RegistryKey Global = Registry.LocalMachine;
-                RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\Purgatio");
+                using RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\Purgatio");
                 if ((Definitions != null) && (Definitions.GetValue("Path") != null))
                 {
                     REG_UNINSTALL = Definitions.GetValue("Path").ToString();
@@ -142,12 +142,12 @@ namespace DriveCheck.Tips
         }
 
         /// <summary>
-        /// Registry access here is outside the try, so registry exceptions reach the caller. Only a
-        /// failing process start is ignored.
+        /// Registry access here is outside the try, so registry exceptions reach the caller. A
+        /// failing process start is only logged.
         /// </summary>
         public static void StartPurgatio() {
             RegistryKey Global = Registry.LocalMachine;
-            RegistryKey Definitions =
+            using RegistryKey Definitions =
                 Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\Purgatio");
             if (Definitions == null) {
                 return;
@@ -163,7 +163,7 @@ namespace DriveCheck.Tips
                 Process.Start(info);
                 return;
             }
-            catch (Exception) { }
+            catch (Exception e) { log.Error("Program is starting Purgatio wipecleaner", e); }
         }
 
         #endregion
