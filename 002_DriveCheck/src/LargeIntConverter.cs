@@ -14,7 +14,7 @@ public sealed class LargeIntConverter
 
   internal static long ToLong( DiskInterop.LargeInt value )
   {
-    return value.High + value.Low;
+    return ((long)value.High << 32) | (uint)value.Low;
   }
 
   internal static int GetLowPart( long value )

@@ -70,7 +70,7 @@ public struct SkinColors
     {
         String s = GetSkinName();
 
-        if (!backColors.ContainsKey(GetSkinName()))
+        if (s == null || !backColors.ContainsKey(GetSkinName()))
         {
             s = "32e5e4f5-1bd0-45f7-93db-e5acb8fb4eaf";
         }
@@ -81,7 +81,7 @@ public struct SkinColors
     {
         String s = GetSkinName();
 
-        if (!foreColors.ContainsKey(GetSkinName()))
+        if (s == null || !foreColors.ContainsKey(GetSkinName()))
         {
             s = "32e5e4f5-1bd0-45f7-93db-e5acb8fb4eaf";
         }
@@ -92,7 +92,7 @@ public struct SkinColors
     {
         String s = GetSkinName();
 
-        if (!borderColors.ContainsKey(GetSkinName()))
+        if (s == null || !borderColors.ContainsKey(GetSkinName()))
         {
             s = "32e5e4f5-1bd0-45f7-93db-e5acb8fb4eaf";
         }
@@ -103,7 +103,7 @@ public struct SkinColors
     {
         String s = GetSkinName();
 
-        if (!lineColors.ContainsKey(GetSkinName()))
+        if (s == null || !lineColors.ContainsKey(GetSkinName()))
         {
             s = "32e5e4f5-1bd0-45f7-93db-e5acb8fb4eaf";
         }

@@ -184,6 +184,25 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
         Assert.Equal(space, run.Start.Value + run.Length);
     }
 
+    // A cluster number above 32 bits, split into halves for the device, joins back to itself.
+    [Fact]
+    public void ClusterNumberSplitIntoHalvesJoinsBackToItself()
+    {
+        const BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
+        long lcn = 0x180000002L;
+        object halves = typeof(LargeIntConverter).GetMethod("FromLong", statics).Invoke(null, new object[] { lcn });
+        Assert.Equal(lcn, typeof(LargeIntConverter).GetMethod("ToLong", statics).Invoke(null, new[] { halves }));
+    }
+
+    // Before any skin is chosen the map takes the default skin's background.
+    [Fact]
+    public void MapThemeBeforeAnySkinIsChosenTakesTheDefaultBackground()
+    {
+        var panel = new RangeBarChartPanel();
+        panel.ApplyTheme();
+        Assert.Equal(System.Drawing.Color.FromArgb(255, 227, 239, 255), panel.BackColor);
+    }
+
     // 1,000,000 clusters make 28 columns of 19 blocks (532); at 40% the first 213 blocks are drawn as checked.
     [Fact]
     public void ProgressMarksTheBlocksBeforeThePercentAsChecked()
