@@ -125,7 +125,7 @@ public sealed class TipStateStore
       if( DropOldDrives() == true )
         Save();
 
-      return true;
+      return saveObject != null;
     }
     else
       return false;
