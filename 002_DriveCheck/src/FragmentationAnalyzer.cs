@@ -79,6 +79,8 @@ public sealed class FragmentationAnalyzer
       uint bytesReturned = 0;
       // 8208 bytes holds 512 extents of 16 bytes plus 16 more.
       IntPtr p = QueryDevice( fileHandle, FSCTL_GET_RETRIEVAL_POINTERS, startVcn, ref bytesReturned, ref lastError, 8208 );
+      if( p == IntPtr.Zero )
+        break;
       long bufferStart = p.ToInt64();
 
       // As read here, the buffer is a 4-byte count, an 8-byte starting VCN, then 16 bytes per
@@ -96,7 +98,11 @@ public sealed class FragmentationAnalyzer
 
       // 500 or more extents in one batch abort the whole query with an exception.
       if( pointers.ExtentCount >= 500 )
+      {
+        Marshal.FreeHGlobal( new IntPtr( bufferStart ) );
+        DiskInterop.KernelMethods.CloseHandle( fileHandle );
         throw new Exception( StringTable.GetString( -14518791 ) );
+      }
 
       pointers.Extents = new DiskInterop.ClusterExtent[pointers.ExtentCount];
       for( int i = 0; i < pointers.ExtentCount; i++ )
@@ -287,6 +293,8 @@ public sealed class FragmentationAnalyzer
       DiskInterop.VolumeBitmap bitmap = new DiskInterop.VolumeBitmap();
       // 4112 bytes is 4096 bitmap bytes plus 16.
       IntPtr p = QueryDevice( volumeHandle, FSCTL_GET_VOLUME_BITMAP, startLcn, ref bytesReturned, ref lastError, 4112 );
+      if( p == IntPtr.Zero )
+        break;
 
       bitmap.StartLcn = LargeIntConverter.FromLong( (long)Marshal.PtrToStructure( p, typeof( long ) ) );
       p = IntPtr.Add( p, 8 );
@@ -323,9 +331,9 @@ public sealed class FragmentationAnalyzer
   }
 
   /// <summary>
-  /// The return value of DeviceIoControl is not checked. lastError carries the outcome, and
-  /// ERROR_MORE_DATA tells callers to query again. The caller must free the returned buffer with
-  /// FreeHGlobal.
+  /// lastError carries the outcome, and ERROR_MORE_DATA tells callers to query again. A call that
+  /// fails otherwise returns IntPtr.Zero, as its buffer holds nothing. The caller must free a
+  /// returned buffer with FreeHGlobal.
   /// </summary>
   private IntPtr QueryDevice( IntPtr handle, uint controlCode, DiskInterop.LargeInt start, ref uint bytesReturned, ref int lastError, uint bufferSize )
   {
@@ -337,11 +345,16 @@ public sealed class FragmentationAnalyzer
     uint outSize = bufferSize;
     IntPtr outBuffer = Marshal.AllocHGlobal( (int)outSize );
 
-    DiskInterop.KernelMethods.DeviceIoControl( handle, controlCode, inBuffer, (uint)Marshal.SizeOf( input ), outBuffer, outSize, out bytesReturned, IntPtr.Zero );
+    bool success = DiskInterop.KernelMethods.DeviceIoControl( handle, controlCode, inBuffer, (uint)Marshal.SizeOf( input ), outBuffer, outSize, out bytesReturned, IntPtr.Zero );
     // Read straight after the call, before anything else can overwrite the last error.
     lastError = Marshal.GetLastWin32Error();
     pinned.Free();
 
+    if( !success && lastError != ERROR_MORE_DATA )
+    {
+      Marshal.FreeHGlobal( outBuffer );
+      return IntPtr.Zero;
+    }
     return outBuffer;
   }
 }
