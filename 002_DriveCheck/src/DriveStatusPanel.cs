@@ -102,7 +102,7 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		this.labelControlHealthStatus.Text = this.m_LanguageInfo.GetEntry("fragment_header_umfrag_" + health.ToString().ToLower());
 		this.labelControlHealth.Text = this.m_LanguageInfo.GetEntry("complete_message_umfrag_" + health.ToString().ToLower());
 		this.trafficLightUpdate.SetStatus(health);
-		this.HealthSetToolTip(this.groupControlHealth, "tooltip_header_health", health);
+		this.HealthSetToolTip(this.groupControlHealth, this.trafficLightUpdate, "tooltip_header_health", health);
 		return health;
 	}
 	public StatusLevel RefreshHealthStatus()
@@ -138,7 +138,7 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		this.labelControlFragmentationStatus.Text = this.m_LanguageInfo.GetEntry("fragment_header_update_" + health.ToString().ToLower());
 		this.labelControlFragmentation.Text = this.m_LanguageInfo.GetEntry("complete_message_update_" + health.ToString().ToLower());
 		this.trafficLightHealth.SetStatus(health);
-		this.HealthSetToolTip(this.groupControlFragmentation, "tooltip_header_regdata", health);
+		this.HealthSetToolTip(this.groupControlFragmentation, this.trafficLightHealth, "tooltip_header_regdata", health);
 		return health;
 	}
 	public StatusLevel RefreshReminderStatus()
@@ -171,17 +171,17 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		this.labelControlUpdateStatus.Text = this.m_LanguageInfo.GetEntry("fragment_header_defrag_" + health.ToString().ToLower());
 		this.labelControlUpdate.Text = this.m_LanguageInfo.GetEntry("complete_message_defrag_" + health.ToString().ToLower());
 		this.trafficLightFragmentation.SetStatus(health);
-		this.HealthSetToolTip(this.groupControlUpdate, "tooltip_header_defrag", health);
+		this.HealthSetToolTip(this.groupControlUpdate, this.trafficLightFragmentation, "tooltip_header_defrag", health);
 		return health;
 	}
 	/// <summary>
 	/// Looks up two keys per level, e.g. "tooltip_header_defrag_green" for the title and
 	/// "tooltip_header_defrag_text_green" for the body.
 	/// </summary>
-	private void HealthSetToolTip(System.Windows.Forms.Control control, string help, StatusLevel health)
+	private void HealthSetToolTip(System.Windows.Forms.Control control, StatusLightControl light, string help, StatusLevel health)
 	{
 		DevExpress.Utils.ToolTipTitleItem toolTipTitleItem = new DevExpress.Utils.ToolTipTitleItem();
-		toolTipTitleItem.Appearance.Image = this.trafficLightUpdate.GetImage();
+		toolTipTitleItem.Appearance.Image = light.GetImage();
 		toolTipTitleItem.Appearance.Options.UseImage = true;
 		toolTipTitleItem.Text = this.m_LanguageInfo.GetEntry(help + "_" + health.ToString().ToLower());
 		DevExpress.Utils.ToolTipItem toolTipItem = new DevExpress.Utils.ToolTipItem();
