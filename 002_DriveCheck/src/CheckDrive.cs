@@ -145,7 +145,8 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 
 			ChartPoint chartPoint = (ChartPoint)SeriePointHash[blockNo];
 
-			if (chartPoint.series != blockStatus)
+			// A block past the 28 × rankCount grid has no point, and its extent is skipped.
+			if (chartPoint != null && chartPoint.series != blockStatus)
 			{
 				lock (ThreadLock1)
 				{
@@ -156,11 +157,12 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 							continue;
 						}
 						((ChartPoint)updateHash[blockNo]).series = blockStatus;
+						chartPoint.series = blockStatus;
 					}
 					else
 					{
-						// This also records the status on the SeriePointHash entry, so a repeat of
-						// the same status is skipped before taking the lock.
+						// Both branches also record the status on the SeriePointHash entry, so a
+						// repeat of the same status is skipped before taking the lock.
 						chartPoint.series = blockStatus;
 						updateHash.Add(blockNo, new ChartPoint(blockStatus , chartPoint.point));
 					}
@@ -301,7 +303,6 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		}
 
 		SeriePointHash.Clear();
-		HighWaterMark = 0;
 
 		// 再描画
 		clearSerieses();

@@ -374,6 +374,8 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         } else {
             mLastDrive = pArgs.GetCommandLine();
         }
+        // Each run, the elevated one too, draws its progress on the map from the start.
+        mRangeBarChartPanel.HighWaterMark = 0;
         mProcessRunner.Start(pArgs);
     }
 

@@ -184,16 +184,45 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
         Assert.Equal(space, run.Start.Value + run.Length);
     }
 
-    // 1,000,000 clusters make 28 columns of 19 blocks (532); at 40% the first 213 blocks are drawn as checked.
-    [Fact]
-    public void ProgressMarksTheBlocksBeforeThePercentAsChecked()
+    static DevExpress.XtraCharts.Series Series(RangeBarChartPanel panel, string name)
+    {
+        return (DevExpress.XtraCharts.Series)typeof(RangeBarChartPanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+    }
+
+    static RangeBarChartPanel NewMap()
     {
         var panel = new RangeBarChartPanel();
         var run = new DiskInterop.FreeRun { Start = new DiskInterop.LargeInt { Low = 500000 }, Length = 500000 };
         panel.LoadSegments(1000000, new List<DiskInterop.FreeRun> { run });
+        return panel;
+    }
+
+    // 1,000,000 clusters make 28 columns of 19 blocks (532); at 40% the first 213 blocks are drawn as checked, and a
+    // lower percent after it keeps them.
+    [Fact]
+    public void ProgressMarksTheBlocksBeforeThePercentAsChecked()
+    {
+        RangeBarChartPanel panel = NewMap();
         panel.BuildSlotsByPercent(40);
-        var moveSeries = (DevExpress.XtraCharts.Series)typeof(RangeBarChartPanel).GetField("moveSeries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
-        Assert.Equal(213, moveSeries.Points.Count);
+        panel.BuildSlotsByPercent(30);
+        Assert.Equal(213, Series(panel, "moveSeries").Points.Count);
+    }
+
+    // Blocks of 1,800 clusters: an extent ending in block 5 is marked bad, then reserved, then bad again after a
+    // flush, and ends bad; one ending in block 540, past the 532 of the map, is skipped.
+    [Fact]
+    public void MarksFromTheScheduleShowTheLastStatusAndSkipBlocksPastTheMap()
+    {
+        RangeBarChartPanel panel = NewMap();
+        Func<int, DiskInterop.FileExtentInfo> endingIn = block => new DiskInterop.FileExtentInfo { Runs = new[] { new DiskInterop.ClusterExtent { Finish = new DiskInterop.LargeInt { Low = block * 1800 } } } };
+        panel.MarkFromSchedule(endingIn(5), ChartData.BAD);
+        panel.MarkFromSchedule(endingIn(5), ChartData.RESERVED);
+        panel.FlushChanges();
+        panel.MarkFromSchedule(endingIn(5), ChartData.BAD);
+        panel.MarkFromSchedule(endingIn(540), ChartData.BAD);
+        panel.FlushChanges();
+        Assert.Single(Series(panel, "badSeries").Points);
+        Assert.Empty(Series(panel, "unAllocSeries").Points);
     }
 
     static UpdateNoticeForm NewNotice(SettingsKeeper settings, string[] lines)
