@@ -426,10 +426,10 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                 }
             }
 
-            // Exit code -1 returns here without calling EnableUi.
+            // Exit code -1 shows no dialog; the chart is redrawn and the UI re-enabled below.
             switch (mProcessRunner.GetExitCode()) {
                 case -1:
-                    return;
+                    break;
 
                 case 0:
                     SetCorrectIcons(args.GetCommandLine());

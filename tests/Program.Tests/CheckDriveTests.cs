@@ -144,6 +144,24 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
         Assert.False(cancel.Enabled);
     }
 
+    // A checker that ends with exit code -1 (set here on its last report, as a checker of that code would give it):
+    // no dialog, and the window is enabled again.
+    [Fact]
+    public void ExitCodeMinusOneEnablesTheWindowWithoutADialog()
+    {
+        object runner = Field("mProcessRunner");
+        var minusOne = new StatusChangedHandler(info => { if (info.GetRank() == 100) Runner.GetMethod("SetExitCode").Invoke(runner, new object[] { (short)-1 }); });
+        Runner.GetMethod("AddProgressHandler").Invoke(runner, new object[] { minusOne });
+        try
+        {
+            Assert.Empty(CheckThroughTheWindow(drives.Clean, dialog => dialog.Close()));
+        }
+        finally
+        {
+            Runner.GetMethod("RemoveProgressHandler").Invoke(runner, new object[] { minusOne });
+        }
+    }
+
     static object RunChecker(string folder, List<int> progress)
     {
         object runner = Activator.CreateInstance(Runner);
