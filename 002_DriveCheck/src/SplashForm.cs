@@ -7,12 +7,13 @@ using AbFlexTrans;
 
 /// <summary>
 /// The splash runs its own message loop on a background thread, while static members are called
-/// from other threads.
+/// from other threads and marshal onto it.
 /// </summary>
 public sealed class SplashForm : Form
 {
   private static SplashForm instance;
   private static Thread splashThread;
+  private static readonly ManualResetEvent created = new ManualResetEvent( false );
   private bool closing;
   private LanguageInfo language;
   private IContainer components;
@@ -23,8 +24,6 @@ public sealed class SplashForm : Form
   public SplashForm( LanguageInfo languageInfo )
   {
     InitializeComponent();
-    // Off because SetMessage and BeginClose touch this form from other threads.
-    Control.CheckForIllegalCrossThreadCalls = false;
     language = languageInfo;
     messageLabel.Text = language.GetEntry( StringTable.GetString( -14527961 ) );
     fadeTimer.Enabled = true;
@@ -38,22 +37,27 @@ public sealed class SplashForm : Form
   private static void RunSplash( object state )
   {
     instance = new SplashForm( (LanguageInfo)state );
+    instance.HandleCreated += delegate { created.Set(); };
     Application.Run( instance );
   }
 
   /// <summary>
-  /// Re-enables the timer to fade out. Calls after the first are ignored.
+  /// Re-enables the timer to fade out, on the splash's thread once it has made its window. Calls
+  /// after the first are ignored.
   /// </summary>
   public static void BeginClose()
   {
-    if( instance == null )
+    if( splashThread != null )
+      created.WaitOne();
+
+    if( instance == null || !instance.IsHandleCreated )
       return;
 
     if( instance.closing )
       return;
 
     instance.closing = true;
-    instance.fadeTimer.Enabled = true;
+    instance.BeginInvoke( new MethodInvoker( instance.fadeTimer.Start ) );
   }
 
   public static void ShowSplash( LanguageInfo languageInfo )
@@ -68,10 +72,13 @@ public sealed class SplashForm : Form
 
   public static void SetMessage( string message )
   {
-    if( instance == null )
+    if( splashThread != null )
+      created.WaitOne();
+
+    if( instance == null || !instance.IsHandleCreated )
       return;
 
-    instance.messageLabel.Text = message;
+    instance.BeginInvoke( new MethodInvoker( delegate { instance.messageLabel.Text = message; } ) );
   }
 
   /// <summary>

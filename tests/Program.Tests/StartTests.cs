@@ -94,6 +94,16 @@ public class StartTests
         }
     }
 
+    // The other version's splash, closed right after it is started, closes once its thread has made it.
+    [Fact]
+    public void SplashScreenClosedRightAfterItsStartCloses()
+    {
+        CheckDrive.SplashScreen.ShowSplashScreen(Language);
+        CheckDrive.SplashScreen.CloseForm();
+        OtherJobsTests.WaitFor(() => CheckDrive.SplashScreen.SplashForm != null && CheckDrive.SplashScreen.SplashForm.IsDisposed);
+        Assert.True(CheckDrive.SplashScreen.SplashForm.IsDisposed);
+    }
+
     // Exit from the app menu while "/" is being checked, in a window run as Program.Main runs it: the checker is
     // ended and the program closes without a dialog. Application.Exit ends its thread's loops: a thread of its own.
     [Fact]

@@ -18,6 +18,7 @@ namespace CheckDrive
         private Label lblStatus;
         private static SplashScreen frmSplash = null;
         private static Thread ms_oThread = null;
+        private static ManualResetEvent ms_oCreated = new ManualResetEvent(false);
         private System.Windows.Forms.Timer timerOpacity;
         private bool isClosing = false;
         private LanguageInfo language;
@@ -140,6 +141,7 @@ namespace CheckDrive
         private static void ShowForm(object languageInfo)
         {
             frmSplash = new SplashScreen((LanguageInfo)languageInfo);
+            frmSplash.HandleCreated += delegate { ms_oCreated.Set(); };
             // Application.Run blocks this thread until the splash closes. That gives the form a
             // message loop on the thread that created it.
             Application.Run(frmSplash);
@@ -150,6 +152,9 @@ namespace CheckDrive
         /// </summary>
         public static void CloseForm()
         {
+            // A splash that is being started is waited for until its window exists.
+            if (ms_oThread != null)
+                ms_oCreated.WaitOne();
             // isClosing turns every call after the first into a no-op.
             if ((frmSplash != null) && !frmSplash.isClosing)
             {
@@ -187,6 +192,8 @@ namespace CheckDrive
         //---------------------------------------------------------------------
         public static void SetStatus(string newStatus)
         {
+            if (ms_oThread != null)
+                ms_oCreated.WaitOne();
             if ((frmSplash != null) && (!frmSplash.IsDisposed))
             {
                 // The label belongs to the splash thread. Invoke runs the update there and blocks
