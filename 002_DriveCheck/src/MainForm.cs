@@ -439,6 +439,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                         messageDialog.ShowDialog(this);
                     } catch (Exception) {
                     }
+                    messageDialog.Dispose();
                     EnableUi();
                     log.Debug("Results shown for disk " + args.GetCommandLine());
                     log.Debug(mProcessRunner.GetOutputLines());
@@ -449,6 +450,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                     Pause();
                     messageDialog = new MessageDialog(mTrans, args.GetCommandLine(), false);
                     messageDialog.ShowDialog(this);
+                    messageDialog.Dispose();
                     EnableUi();
                     log.Debug("Results shown for disk " + args.GetCommandLine());
                     log.Debug(mProcessRunner.GetOutputLines());
@@ -460,6 +462,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                     Pause();
                     messageDialog = new MessageDialog(mTrans, args.GetCommandLine(), true);
                     messageDialog.ShowDialog(this);
+                    messageDialog.Dispose();
                     EnableUi();
                     log.Debug("Results with correction shown for disk " + args.GetCommandLine());
                     log.Debug(mProcessRunner.GetOutputLines());
