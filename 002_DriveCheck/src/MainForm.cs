@@ -88,7 +88,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
             // for dictionary keys, button tags and check arguments.
             string driveName = drive.Name.TrimEnd('\\');
 
-            string message = mTrans.GetEntry("TID_DRIVE") + ": " + driveName + ":\\";
+            string message = mTrans.GetEntry("TID_DRIVE") + ": " + drive.Name;
             SplashForm.SetMessage(message);
             // Add throws on a duplicate key, and this line is outside the try block.
             mCheckedDrives.Add(driveName, false);
@@ -137,7 +137,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         mDetailGroup.ItemLinks.AddRange(mExportDriveButtonList.ToArray());
 
         if (num <= 0) {
-            Application.Exit();
+            Environment.Exit(0);
         }
 
         UpdateFragmentationChart(firstDrive);
