@@ -88,7 +88,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
             // for dictionary keys, button tags and check arguments.
             string driveName = drive.Name.TrimEnd('\\');
 
-            string message = mTrans.GetEntry("TID_DRIVE") + ": " + driveName + ":\\";
+            string message = mTrans.GetEntry("TID_DRIVE") + ": " + drive.Name;
             SplashForm.SetMessage(message);
             // Add throws on a duplicate key, and this line is outside the try block.
             mCheckedDrives.Add(driveName, false);
@@ -137,7 +137,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         mDetailGroup.ItemLinks.AddRange(mExportDriveButtonList.ToArray());
 
         if (num <= 0) {
-            Application.Exit();
+            Environment.Exit(0);
         }
 
         UpdateFragmentationChart(firstDrive);
@@ -374,6 +374,8 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         } else {
             mLastDrive = pArgs.GetCommandLine();
         }
+        // Each run, the elevated one too, draws its progress on the map from the start.
+        mRangeBarChartPanel.HighWaterMark = 0;
         mProcessRunner.Start(pArgs);
     }
 
@@ -424,10 +426,10 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                 }
             }
 
-            // Exit code -1 returns here without calling EnableUi.
+            // Exit code -1 shows no dialog; the chart is redrawn and the UI re-enabled below.
             switch (mProcessRunner.GetExitCode()) {
                 case -1:
-                    return;
+                    break;
 
                 case 0:
                     SetCorrectIcons(args.GetCommandLine());
@@ -437,6 +439,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                         messageDialog.ShowDialog(this);
                     } catch (Exception) {
                     }
+                    messageDialog.Dispose();
                     EnableUi();
                     log.Debug("Results shown for disk " + args.GetCommandLine());
                     log.Debug(mProcessRunner.GetOutputLines());
@@ -447,6 +450,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                     Pause();
                     messageDialog = new MessageDialog(mTrans, args.GetCommandLine(), false);
                     messageDialog.ShowDialog(this);
+                    messageDialog.Dispose();
                     EnableUi();
                     log.Debug("Results shown for disk " + args.GetCommandLine());
                     log.Debug(mProcessRunner.GetOutputLines());
@@ -458,6 +462,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                     Pause();
                     messageDialog = new MessageDialog(mTrans, args.GetCommandLine(), true);
                     messageDialog.ShowDialog(this);
+                    messageDialog.Dispose();
                     EnableUi();
                     log.Debug("Results with correction shown for disk " + args.GetCommandLine());
                     log.Debug(mProcessRunner.GetOutputLines());
