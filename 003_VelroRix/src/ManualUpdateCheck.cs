@@ -52,8 +52,8 @@ namespace VelroRix
                     return false;
                 }
 
-                WebClient wc = new WebClient();
                 UpdateInfo file;
+                using (WebClient wc = new WebClient())
                 using (Stream st = wc.OpenRead(GetUpdateInfoUrl()))
                     file = (UpdateInfo)StreamBasedSerializationHelper.Deserialize(typeof(UpdateInfo), st);
 
@@ -79,8 +79,8 @@ namespace VelroRix
         {
             try
             {
-                WebClient wc = new WebClient();
                 UpdateInfo file;
+                using (WebClient wc = new WebClient())
                 using (Stream st = wc.OpenRead(GetUpdateInfoUrl()))
                     file = (UpdateInfo)StreamBasedSerializationHelper.Deserialize(typeof(UpdateInfo), st);
 
