@@ -8,7 +8,10 @@ install -m 755 bin/consolefilemonitor/consolefilemonitor.exe /consolefilemonitor
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 log=$(mktemp)
 status=0
-HOME=$(mktemp -d) xvfb-run -a mono "$runner" bin/Program.Tests/Program.Tests.dll -parallel none -noshadow 2>&1 | tee "$log" || status=$?
+home=$(mktemp -d)
+# The update server stand-in answers https with its own certificate, trusted in Mono's store of the tests' user.
+HOME=$home cert-sync --quiet --user bin/UpdateServer/www.vendor.example.crt
+HOME=$home xvfb-run -a mono "$runner" bin/Program.Tests/Program.Tests.dll -parallel none -noshadow 2>&1 | tee "$log" || status=$?
 totals=$(grep -Eo 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' "$log" | tail -1)
 total=$(echo "$totals" | sed -E 's/Total: ([0-9]+).*/\1/')
 failed=$(echo "$totals" | sed -E 's/.*Errors: ([0-9]+), Failed: ([0-9]+).*/\1+\2/' | bc)

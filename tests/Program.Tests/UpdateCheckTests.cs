@@ -79,6 +79,27 @@ namespace Program.Tests
             Assert.False(uc.HasSettingsUpdate());
         }
 
+        // The update info comes from the site's https address: the stand-in logs the CONNECT and the GET over TLS.
+        [Fact]
+        public void UpdateInfoIsFetchedOverTls()
+        {
+            ManualUpdateCheck uc = Check(new UpdateInfo { ApplicationName = "App", LatestApplicationVersion = 1.6f });
+            TextWriter stdout = Console.Out;
+            StringWriter console = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(console));
+            try
+            {
+                Assert.True(uc.IsUpdateServiceAvailable());
+                uc.DownloadUpdateInfo();
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+            }
+            string request = "CONNECT www.vendor.example:443\nGET https://www.vendor.example/updatedata/v2/App/UpdateInfo.xml -> " + UpdateInfoFile("App") + "\n";
+            Assert.Equal(request + request, console.ToString());
+        }
+
         [Fact]
         public void SettingsUpdateWritesChangesAndClearsCategoryFirst()
         {

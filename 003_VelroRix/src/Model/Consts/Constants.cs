@@ -2,7 +2,7 @@ namespace VelroRix.Model.Consts
 {
     public class Constants
     {
-        public const string UPDATE_SITE_PREFIX = "http://www.vendor.example/updatedata/v2/";
+        public const string UPDATE_SITE_PREFIX = "https://www.vendor.example/updatedata/v2/";
         public const string UPDATE_SITE_SUFFIX = "/UpdateInfo.xml";
         public const string UPDATE_INFO_FILE_NAME = "UpdateInfo.xml";
 
