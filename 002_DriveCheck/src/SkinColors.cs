@@ -70,7 +70,7 @@ public struct SkinColors
     {
         String s = GetSkinName();
 
-        if (s == null || !backColors.ContainsKey(GetSkinName()))
+        if (s == null || !backColors.ContainsKey(s))
         {
             s = "32e5e4f5-1bd0-45f7-93db-e5acb8fb4eaf";
         }
@@ -81,7 +81,7 @@ public struct SkinColors
     {
         String s = GetSkinName();
 
-        if (s == null || !foreColors.ContainsKey(GetSkinName()))
+        if (s == null || !foreColors.ContainsKey(s))
         {
             s = "32e5e4f5-1bd0-45f7-93db-e5acb8fb4eaf";
         }
@@ -92,7 +92,7 @@ public struct SkinColors
     {
         String s = GetSkinName();
 
-        if (s == null || !borderColors.ContainsKey(GetSkinName()))
+        if (s == null || !borderColors.ContainsKey(s))
         {
             s = "32e5e4f5-1bd0-45f7-93db-e5acb8fb4eaf";
         }
@@ -103,7 +103,7 @@ public struct SkinColors
     {
         String s = GetSkinName();
 
-        if (s == null || !lineColors.ContainsKey(GetSkinName()))
+        if (s == null || !lineColors.ContainsKey(s))
         {
             s = "32e5e4f5-1bd0-45f7-93db-e5acb8fb4eaf";
         }
