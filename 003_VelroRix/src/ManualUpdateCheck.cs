@@ -30,7 +30,7 @@ namespace VelroRix
             this.settingsKeeper = settingsKeeper;
             try
             {
-                this.currentSettingsVersion = float.Parse(settingsKeeper.GetEntry("abcore.version.settings", Model.Consts.Constants.SETTINGS_VERSION_CATEGORY).Value);
+                this.currentSettingsVersion = float.Parse(settingsKeeper.GetEntry(Model.Consts.Constants.SETTINGS_VERSION_NUMBER_KEY, Model.Consts.Constants.SETTINGS_VERSION_CATEGORY).Value);
             }
             catch (Exception e)
             {
