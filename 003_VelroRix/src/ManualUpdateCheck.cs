@@ -71,8 +71,7 @@ namespace VelroRix
 
         private string GetUpdateInfoUrl()
         {
-            string t = Model.Consts.Constants.UPDATE_SITE_PREFIX + appName + Model.Consts.Constants.UPDATE_SITE_SUFFIX;
-            return t;
+            return Model.Consts.Constants.UPDATE_SITE_PREFIX + appName + Model.Consts.Constants.UPDATE_SITE_SUFFIX;
         }
 
         public void DownloadUpdateInfo()
