@@ -212,20 +212,20 @@ namespace VelroRix
             }
 
 
-            List<WebAddress> georgeFound = GetFinalAddresses(filteredByType, this.languageSelection);
+            List<WebAddress> matchingAddresses = GetFinalAddresses(filteredByType, this.languageSelection);
             LanguageSelection li = new LanguageSelection();
             li.Culture = "en";
             li.Subculture = "US";
             li.Language = "English - United States [en-US]";
-            if (georgeFound.Count < 1)
+            if (matchingAddresses.Count < 1)
             {
-                georgeFound = GetFinalAddresses(filteredByType, li);
+                matchingAddresses = GetFinalAddresses(filteredByType, li);
             }
             
 
-            if (georgeFound.Count > 0)
+            if (matchingAddresses.Count > 0)
             {
-                return georgeFound[0];
+                return matchingAddresses[0];
             }
 
             if (all.Count > 0)
@@ -239,7 +239,7 @@ namespace VelroRix
 
         private List<WebAddress> GetFinalAddresses(List<WebAddress> validAddresses, LanguageSelection li)
         {
-            List<WebAddress> georgeFoundSpecific = new List<WebAddress>();
+            List<WebAddress> matchingAddresses = new List<WebAddress>();
             //get ones that have language and subcultures set
             foreach (WebAddress validAddress in validAddresses)
             {
@@ -247,11 +247,11 @@ namespace VelroRix
                     && li.Subculture != null && li.Subculture.Equals(validAddress.Language.Subculture)
                     )
                 {
-                    georgeFoundSpecific.Add(validAddress);
+                    matchingAddresses.Add(validAddress);
                 }
             }
 
-            if (georgeFoundSpecific.Count < 1)
+            if (matchingAddresses.Count < 1)
             {
 
                 //get ones that have languages set
@@ -259,13 +259,13 @@ namespace VelroRix
                 {
                     if (li.Culture.Equals(validAddress.Language.Culture))
                     {
-                        georgeFoundSpecific.Add(validAddress);
+                        matchingAddresses.Add(validAddress);
                     }
                 }
 
             }
 
-            if (georgeFoundSpecific.Count < 1)
+            if (matchingAddresses.Count < 1)
             {
 
                 //get additional based on language only
@@ -273,13 +273,13 @@ namespace VelroRix
                 {
                     if (li.Language.Equals(validAddress.Language.Language))
                     {
-                        georgeFoundSpecific.Add(validAddress);
+                        matchingAddresses.Add(validAddress);
                     }
                 }
 
             }
 
-            return georgeFoundSpecific;
+            return matchingAddresses;
         }
     }
 }
