@@ -76,7 +76,7 @@ namespace VelroRix.GUI
             this.buttonContinue.TabIndex = 4;
             this.buttonContinue.Text = "Abbrechen";
             this.buttonContinue.UseVisualStyleBackColor = true;
-            this.buttonContinue.Click += new System.EventHandler(this.button1_Click);
+            this.buttonContinue.Click += new System.EventHandler(this.buttonContinue_Click);
             // 
             // labelStatus
             //

@@ -239,7 +239,7 @@ namespace VelroRix.GUI
             this.buttonContinue.Text = messages.MessageCancel;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonContinue_Click(object sender, EventArgs e)
         {
             if (this.currentPhase == PhaseEnum.READY_SUCCESS_MINOR)
             {
