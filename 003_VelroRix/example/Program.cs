@@ -17,7 +17,7 @@ namespace VelroRixExample
         {
             AbFlexTrans.LanguageInfo trans = new AbFlexTrans.AbFlexTrans().GetBestLanguageAutoGuess();
             SettingsKeeper settings = new SettingsKeeper(ManagerType.XmlFile, "VelroRixExample");
-            var updateCheck = new ManualUpdateCheck(args[0], float.Parse(args[1], CultureInfo.InvariantCulture), (LicenseTypeEnum)200, trans, settings);
+            var updateCheck = new ManualUpdateCheck(args[0], float.Parse(args[1], CultureInfo.InvariantCulture), LicenseTypeEnum.Lite, trans, settings);
             var updateForm = new GuiBasedUpdateCheck(updateCheck, trans);
             updateForm.ShowDialog();
         }
