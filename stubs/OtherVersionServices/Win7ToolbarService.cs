@@ -7,7 +7,7 @@ namespace AbCommons
 {
     public static class Win7ToolbarService
     {
-        public static volatile bool ActiveProgressBarm_shutdownPending;
-        public static readonly ManualResetEvent ActiveProgressBarm_threadStopped = new ManualResetEvent(true);
+        public static volatile bool ShutdownPending;
+        public static readonly ManualResetEvent ThreadStopped = new ManualResetEvent(true);
     }
 }

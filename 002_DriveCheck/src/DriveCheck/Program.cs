@@ -208,10 +208,10 @@ namespace DriveCheck
 						// the Win7ToolbarService.Shutdown() was started in another thread, 
 						// so we perform a blocking mode hier to wait until "Shutdown" is done 
 						// (even if the showing splashscreen will be terminated) :
-						Win7ToolbarService.ActiveProgressBarm_shutdownPending = true;
+						Win7ToolbarService.ShutdownPending = true;
 						// Waits at most 10000 ms (10 s) for the toolbar thread and carries on
 						// after the timeout either way.
-						Win7ToolbarService.ActiveProgressBarm_threadStopped.WaitOne(10000, false);
+						Win7ToolbarService.ThreadStopped.WaitOne(10000, false);
 						log.Info("===> Main() Thread Splasher stop finally: " + Util.GetTimeStamp());
 					}
 				}
