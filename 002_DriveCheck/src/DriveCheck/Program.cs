@@ -197,7 +197,7 @@ namespace DriveCheck
 						frmSplashScreen.ShowSplashScreen(
 							AbCommons.ApplicationInfo.Signature, 
 							MethodInfo.GetCurrentMethod(), "DriveCheck",
-							(Icon)DriveCheck.Properties.Resources.DriveCheck32, 
+							DriveCheck.Properties.Resources.DriveCheck32, 
 							1450,
 							ApplicationInfo.ProgVersion,
 							AbCommons.PictureOffer.None.ToString());

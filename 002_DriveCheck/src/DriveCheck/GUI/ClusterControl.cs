@@ -191,7 +191,7 @@ namespace DriveCheck.GUI
             get
             {
                 // For example, 1,000,000 / 28 = 35,714 by integer division.
-                return (long)(totalClusters / Rows);
+                return totalClusters / Rows;
             }
         }
 
@@ -215,7 +215,7 @@ namespace DriveCheck.GUI
             get
             {
                 // For example, 19 × 28 = 532 ranges in total.
-                return (int)(RangesPerRow * Rows);
+                return RangesPerRow * Rows;
             }
         }
 
@@ -423,7 +423,7 @@ namespace DriveCheck.GUI
                     fc = new Win32Helper.FileClusters();
                     // The key maps back to its first LCN. For example, key 5 with 1,800 per range
                     // starts at LCN 9,000.
-                    fc.LCN = (uint)(key * (long)ClustersPerRangeAbsolute);
+                    fc.LCN = (uint)(key * ClustersPerRangeAbsolute);
                     fc.NumberOfClusters = (uint)(ClustersPerRangeAbsolute);
 
                     nix.Add(fc);
@@ -449,7 +449,7 @@ namespace DriveCheck.GUI
             // 3 with 1,800 per range covers LCN 5,400 to 7,199.
             Win32Helper.FileClusters fc = new Win32Helper.FileClusters();
 
-            fc.LCN = (uint)(currentProgressClusterKey * (long)ClustersPerRangeAbsolute);
+            fc.LCN = (uint)(currentProgressClusterKey * ClustersPerRangeAbsolute);
             fc.NumberOfClusters = (uint)(ClustersPerRangeAbsolute);
 
             changeCluster(fc, ClusterType.Fragmented);

@@ -27,8 +27,7 @@ namespace DriveCheck.GUI
 		#region Algorithms
 
         static internal Win32Helper.LARGE_INTEGER LargeIntegerFromInt64(Int64 l) {
-            var li = new Win32Helper.LARGE_INTEGER(l);
-            return li;
+            return new Win32Helper.LARGE_INTEGER(l);
         }
 
         /// <summary>
@@ -37,13 +36,10 @@ namespace DriveCheck.GUI
         /// </summary>
         static internal Int64 Int64FromLargeInteger(Win32Helper.LARGE_INTEGER l) 
         {
-            System.Int64 li;
             var lbytes = BitConverter.GetBytes( l.LowPart );
             var hbytes = BitConverter.GetBytes( l.HighPart );
-            UInt64 zero = 0;
             byte[] full = { lbytes[0], lbytes[1], lbytes[2], lbytes[3], hbytes[0], hbytes[1], hbytes[2], hbytes[3] };
-            li = BitConverter.ToInt64(full, (int)zero);
-            return li;
+            return BitConverter.ToInt64(full, 0);
         }
 
         /// <summary>
