@@ -435,7 +435,7 @@ namespace DriveCheck.Tips
             // The executable name is the settings value with ".exe" appended, resolved the way
             // Process.Start resolves names.
             try {
-                System.Diagnostics.Process.Start(@Settings.Default.recommendedAntivirus + ".exe");
+                System.Diagnostics.Process.Start(Settings.Default.recommendedAntivirus + ".exe");
             }
             catch (Exception ex) {
                 log.Error("Error starting " + Settings.Default.recommendedAntivirus, ex);
@@ -449,7 +449,7 @@ namespace DriveCheck.Tips
             #region "Just call the program/purgaito"
             try {
 
-                System.Diagnostics.Process.Start(@Settings.Default.recommendedDefrag + ".exe");
+                System.Diagnostics.Process.Start(Settings.Default.recommendedDefrag + ".exe");
                 Program.driveCheckForm.Close();
                 DevExpress.XtraEditors.XtraMessageBox.Show(language.strings[Strings.ID_PurgatioStart], Application.ProductName, MessageBoxButtons.OK, System.Drawing.SystemIcons.Warning);
                 // SkipEvents is set after Close returns, so handlers run by Close still see the
