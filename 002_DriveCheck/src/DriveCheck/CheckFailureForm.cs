@@ -235,19 +235,19 @@ namespace DriveCheck
         #endregion
 
         #region Mouse Interaction
-        private void commandLink1_Click(object sender, EventArgs e)
+        private void commandLinkRestart_Click(object sender, EventArgs e)
         {
             this.result = System.Windows.Forms.DialogResult.Yes;
             Close();
         }
 
-        private void commandLink2_Click(object sender, EventArgs e)
+        private void commandLinkInternet_Click(object sender, EventArgs e)
         {
             this.result = System.Windows.Forms.DialogResult.Abort;
             Close();
         }
 
-        private void commandLink3_Click(object sender, EventArgs e)
+        private void commandLinkIgnore_Click(object sender, EventArgs e)
         {
             // Later ShowDialog calls on this instance then return No without showing the dialog.
             dontShowThisForm = true;
@@ -383,7 +383,7 @@ namespace DriveCheck
             this.commandLinkRestart.Name = "commandLinkRestart";
             this.commandLinkRestart.Size = new System.Drawing.Size(128, 33);
             this.commandLinkRestart.TabIndex = 1;
-            this.commandLinkRestart.Click += new System.EventHandler(this.commandLink1_Click);
+            this.commandLinkRestart.Click += new System.EventHandler(this.commandLinkRestart_Click);
             // 
             // commandLinkInternet
             // 
@@ -395,7 +395,7 @@ namespace DriveCheck
             this.commandLinkInternet.Name = "commandLinkInternet";
             this.commandLinkInternet.Size = new System.Drawing.Size(128, 33);
             this.commandLinkInternet.TabIndex = 2;
-            this.commandLinkInternet.Click += new System.EventHandler(this.commandLink2_Click);
+            this.commandLinkInternet.Click += new System.EventHandler(this.commandLinkInternet_Click);
             // 
             // commandLinkIgnore
             // 
@@ -407,7 +407,7 @@ namespace DriveCheck
             this.commandLinkIgnore.Name = "commandLinkIgnore";
             this.commandLinkIgnore.Size = new System.Drawing.Size(380, 71);
             this.commandLinkIgnore.TabIndex = 3;
-            this.commandLinkIgnore.Click += new System.EventHandler(this.commandLink3_Click);
+            this.commandLinkIgnore.Click += new System.EventHandler(this.commandLinkIgnore_Click);
             // 
             // groupControl1
             // 
