@@ -96,7 +96,7 @@ namespace DriveCheck
 
             foreach (string line in output)
             {
-                if (ErrorMessageSaved(line))
+                if (IsNoiseLine(line))
                     continue;
 
                 errorMessages.Add(GetErrorMessage(line));
@@ -115,7 +115,7 @@ namespace DriveCheck
         /// Returns true for lines to drop. Note that IndexOf &gt; 0 means the first phrase is not
         /// matched when it stands at the very start of the line.
         /// </summary>
-        private bool ErrorMessageSaved(string line)
+        private bool IsNoiseLine(string line)
         {
             if (line.IndexOf(", beim Prüfen der Datei-Datenbank errichtet habe") > 0 ||
                 line.IndexOf("Aufgehobene Kommentare werden indiziert...") == 0 ||
