@@ -156,10 +156,10 @@ namespace DriveCheck.Tips
             if (tempDir == null) {
                 return;
             }
-            string WashAndGoLocation = tempDir.ToString() + "\\Purgatio.exe";
+            string PurgatioLocation = tempDir.ToString() + "\\Purgatio.exe";
             try
             {
-                ProcessStartInfo info = new ProcessStartInfo(WashAndGoLocation, string.Empty);
+                ProcessStartInfo info = new ProcessStartInfo(PurgatioLocation, string.Empty);
                 Process.Start(info);
                 return;
             }
