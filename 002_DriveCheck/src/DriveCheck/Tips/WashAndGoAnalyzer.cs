@@ -60,9 +60,9 @@ namespace DriveCheck.Tips
 
         private static WashAndGoStatus GetNewStatus()
         {
-            var Diff = GetDateTimeFromSettingsKeeper();
+            var lastCommand = GetDateTimeFromSettingsKeeper();
 
-            if (Diff == null)
+            if (lastCommand == null)
             {
                 return WashAndGoStatus.STATUS_NOT_INSTALLED;
             }
@@ -73,7 +73,7 @@ namespace DriveCheck.Tips
 
             Application.DoEvents();
 
-            TimeSpan sp = now - Diff.Value;
+            TimeSpan sp = now - lastCommand.Value;
             var Status = GetStatusFromTimeSpan(sp);
 
             return Status;
@@ -87,12 +87,12 @@ namespace DriveCheck.Tips
         {
             WashAndGoStatus Status = WashAndGoStatus.STATUS_GREEN;
 
-            var iswag = (int)sp.TotalMinutes;
-            if (iswag > 10)
+            var minutes = (int)sp.TotalMinutes;
+            if (minutes > 10)
             {
                 Status = WashAndGoStatus.STATUS_YELLOW;
             }
-            if (iswag > 30)
+            if (minutes > 30)
             {
                 Status = WashAndGoStatus.STATUS_RED;
             }
@@ -113,8 +113,8 @@ namespace DriveCheck.Tips
                 using var Settings = KeeperKey.OpenSubKey("ab Soft", true);
                 if (Settings == null) { return null; }
 
-                using var ErrOld = Settings.OpenSubKey(Properties.Settings.Default.RegKeySettings, true);
-                if (ErrOld == null) { return null; }
+                using var ProgramKey = Settings.OpenSubKey(Properties.Settings.Default.RegKeySettings, true);
+                if (ProgramKey == null) { return null; }
 
 	        var SettingsKeeper =
                 new SettingsKeeper(
