@@ -53,9 +53,7 @@ namespace DriveCheck.Tips
 
             // get differences in minutes
             var Diff = DateTime.Now - saved;
-            var Status = GetStatusFromTimeSpan(Diff);
-
-            return Status;
+            return GetStatusFromTimeSpan(Diff);
         }
 
         private static WashAndGoStatus GetNewStatus()
@@ -74,9 +72,7 @@ namespace DriveCheck.Tips
             Application.DoEvents();
 
             TimeSpan sp = now - lastCommand.Value;
-            var Status = GetStatusFromTimeSpan(sp);
-
-            return Status;
+            return GetStatusFromTimeSpan(sp);
         }
 
         /// <summary>
@@ -131,8 +127,7 @@ namespace DriveCheck.Tips
                     return null;
                 }
 
-                DateTime Diff = Convert.ToDateTime(o.ToString());
-                return Diff;
+                return Convert.ToDateTime(o.ToString());
             }
             catch (Exception)
             {
