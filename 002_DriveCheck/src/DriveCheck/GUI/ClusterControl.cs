@@ -413,7 +413,7 @@ namespace DriveCheck.GUI
         /// ClusterType.Empty
         /// </summary>
         private void cleanup(){
-            List<Win32Helper.FileClusters> nix = new List<Win32Helper.FileClusters>();
+            List<Win32Helper.FileClusters> freeRanges = new List<Win32Helper.FileClusters>();
             Win32Helper.FileClusters fc;
             // Zähler zählt bis zu dieser Stelle bisher ignorserte Cluster
             int ok=0;
@@ -426,12 +426,12 @@ namespace DriveCheck.GUI
                     fc.LCN = (uint)(key * ClustersPerRangeAbsolute);
                     fc.NumberOfClusters = (uint)(ClustersPerRangeAbsolute);
 
-                    nix.Add(fc);
+                    freeRanges.Add(fc);
                     ok++;
                     
                     if (ok==10){
                           ok = 0;
-                          foreach(Win32Helper.FileClusters f in nix)
+                          foreach(Win32Helper.FileClusters f in freeRanges)
                             changeCluster(f, ClusterType.Free);
                     }
 

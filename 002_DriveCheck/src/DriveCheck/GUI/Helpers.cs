@@ -56,9 +56,9 @@ namespace DriveCheck.GUI
 
         internal static void InterchangeLoHi(ref Win32Helper.LARGE_INTEGER li)
         {
-            Int64 reserved = li.LowPart; // store 
+            Int64 lowPart = li.LowPart; // store 
             li.LowPart = (uint)li.HighPart; // move  
-            li.HighPart = (int)(reserved);
+            li.HighPart = (int)(lowPart);
         }
 
 		#endregion
