@@ -20,7 +20,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	// 最大数
 	private long maxValue;
 	/// <summary>
-	/// The loop in BuildSlotsByPercent uses the literal 28, which must stay equal to this.
+	/// Columns of the map.
 	/// </summary>
 	private const int PANE_COLUMNS = 28;
 
@@ -75,7 +75,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 
 	private long getPanelSectionSize()
 	{
-		return maxValue / (long)PANE_COLUMNS ;
+		return maxValue / PANE_COLUMNS ;
 	}
 
 	/// <summary>
@@ -284,11 +284,11 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		// This is the progress point as a block index: 40% of 532 blocks gives 212.
 		int corrCount = ( SeriePointHash.Count * per /  100)  ;
 		// まだ塗ってないならぬると
-		if ((int)(corrCount / getRankCount()) == (double)corrCount / (double)getRankCount() && corrCount != SeriePointHash.Count)
+		if (corrCount / getRankCount() == (double)corrCount / (double)getRankCount() && corrCount != SeriePointHash.Count)
 		{
 			return;
 		}
-		else if ((int)((corrCount + 1) / getRankCount()) == (double)(corrCount + 1) / (double)getRankCount())
+		else if ((corrCount + 1) / getRankCount() == (double)(corrCount + 1) / (double)getRankCount())
 		{
 			return;
 		}
@@ -348,7 +348,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 
 		long first = 0;
 		int count = 0;
-		for (int r = 0; r < 28; r++)
+		for (int r = 0; r < PANE_COLUMNS; r++)
 		{
 			for (int i = 0; i < getRankCount(); i++)
 			{

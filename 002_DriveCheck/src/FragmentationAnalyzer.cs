@@ -136,7 +136,7 @@ public sealed class FragmentationAnalyzer
         else if( pointers.ExtentCount != 0 )
         {
           // copied is the write offset, so each batch lands after the previous ones.
-          Array.Copy( pointers.Extents, 0L, info.Runs, copied, (long)pointers.ExtentCount );
+          Array.Copy( pointers.Extents, 0L, info.Runs, copied, pointers.ExtentCount );
           copied += pointers.ExtentCount;
         }
 

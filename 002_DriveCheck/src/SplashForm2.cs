@@ -180,7 +180,7 @@ public sealed class SplashForm2 : DevExpress.XtraEditors.XtraForm
         // the_pic
         // 
         this.the_pic.BackColor = System.Drawing.Color.Transparent;
-        this.the_pic.Image = ((System.Drawing.Image)(Images.sd()));
+        this.the_pic.Image = Images.sd();
         this.the_pic.Location = new System.Drawing.Point(48, 29);
         this.the_pic.Name = StringTable.GetString(-14520283);
         this.the_pic.Size = new System.Drawing.Size(52, 65);
