@@ -83,7 +83,7 @@ internal sealed class AppDefaults
     {
       DateTime? value = entry.DateValue;
       if( value.HasValue )
-        result = entry.DateValue.Value;
+        result = value.Value;
     }
     return result;
   }

@@ -107,8 +107,7 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 	}
 	public StatusLevel RefreshHealthStatus()
 	{
-		bool flag = RegistryLauncher.IsComponentTwoInstalled();
-		if (!flag)
+		if (!RegistryLauncher.IsComponentTwoInstalled())
 		{
 			if (RegistryLauncher.IsComponentThreeInstalled())
 			{
@@ -147,11 +146,10 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		AbSettingsKeeper.SettingEntry entry = this.m_normalSettingsKeeper.GetEntry("PreciseDefragCompleted");
 		if (entry != null)
 		{
-			DateTime? dateValue;
-			dateValue = entry.DateValue;
+			DateTime? dateValue = entry.DateValue;
 			if (dateValue.HasValue)
 			{
-				DateTime value = entry.DateValue.Value;
+				DateTime value = dateValue.Value;
 				TimeSpan timeSpan = DateTime.Now - value;
 				// A run recorded as failed never shows green. Within 30 days it is yellow, e.g. a
 				// failed run 2 days ago. A missing entry or date stays red.
@@ -212,7 +210,7 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		AbSettingsKeeper.SettingEntry settingEntry = new AbSettingsKeeper.SettingEntry();
 		settingEntry.Key = "PreciseDefragCompleted";
 		// The timestamp is written even for a failed run, so it starts the 30-day yellow window.
-		settingEntry.DateValue = new DateTime?(DateTime.Now);
+		settingEntry.DateValue = DateTime.Now;
 		if (completed)
 		{
 			settingEntry.Value = "True";
@@ -227,12 +225,11 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 	}
 	public static Color GetStatusColor(StatusLevel health)
 	{
-		StatusLevel health2 = health;
-		if (health2 == StatusLevel.green)
+		if (health == StatusLevel.green)
 		{
 			return Color.Green;
 		}
-		if (health2 != StatusLevel.yellow)
+		if (health != StatusLevel.yellow)
 		{
 			return Color.Red;
 		}

@@ -337,15 +337,13 @@ public sealed class FragmentationAnalyzer
   /// </summary>
   private IntPtr QueryDevice( IntPtr handle, uint controlCode, DiskInterop.LargeInt start, ref uint bytesReturned, ref int lastError, uint bufferSize )
   {
-    long input = 0;
-    input = LargeIntConverter.ToLong( start );
+    long input = LargeIntConverter.ToLong( start );
 
     GCHandle pinned = GCHandle.Alloc( input, GCHandleType.Pinned );
     IntPtr inBuffer = pinned.AddrOfPinnedObject();
-    uint outSize = bufferSize;
-    IntPtr outBuffer = Marshal.AllocHGlobal( (int)outSize );
+    IntPtr outBuffer = Marshal.AllocHGlobal( (int)bufferSize );
 
-    bool success = DiskInterop.KernelMethods.DeviceIoControl( handle, controlCode, inBuffer, (uint)Marshal.SizeOf( input ), outBuffer, outSize, out bytesReturned, IntPtr.Zero );
+    bool success = DiskInterop.KernelMethods.DeviceIoControl( handle, controlCode, inBuffer, (uint)Marshal.SizeOf( input ), outBuffer, bufferSize, out bytesReturned, IntPtr.Zero );
     // Read straight after the call, before anything else can overwrite the last error.
     lastError = Marshal.GetLastWin32Error();
     pinned.Free();

@@ -126,7 +126,6 @@ internal static class Program
 
   private static void OnUnhandledException( object sender, UnhandledExceptionEventArgs e )
   {
-    Exception exception = (Exception)e.ExceptionObject;
-    HandleException( exception );
+    HandleException( (Exception)e.ExceptionObject );
   }
 }

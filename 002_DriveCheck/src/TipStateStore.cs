@@ -102,14 +102,10 @@ public sealed class TipStateStore
     if( saveObject.driveSaveObjects == null )
       return null;
 
-    TimedEntry objResult;
     foreach( TimedEntry obj in saveObject.driveSaveObjects )
     {
       if( obj.GetLabel() == driveType.path && obj.GetOwner() == driveType.checksum && obj.GetTicks() == driveType.length )
-      {
-        objResult = obj;
-        return objResult;
-      }
+        return obj;
     }
     return null;
   }

@@ -172,12 +172,11 @@ sealed public partial class UpdateNoticeForm : XtraForm {
 
     private bool WeNeedToSaveEverything() {
         // Erstelle enDate.
-        DateTime now;
         const int daysEetInDays = 366;
         // Day number = year * 366 + day of year. Year Y runs from Y*366+1 to Y*366+366 and the
         // next year starts above that, so later days always give larger numbers; year 9999 still
         // fits in int.
-        int enDate = (now = DateTime.Now).Year*daysEetInDays + DateTime.Now.DayOfYear;
+        int enDate = DateTime.Now.Year*daysEetInDays + DateTime.Now.DayOfYear;
 
         try {
             var entry = _settingsKeeper.GetEntry(StringTable.GetString(-14519502));
