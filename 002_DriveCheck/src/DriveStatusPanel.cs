@@ -67,16 +67,16 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		StatusLevel health = StatusLevel.red;
 		System.IO.DriveInfo driveInfo = new System.IO.DriveInfo(this.DrivePath);
 		// Drops the trailing separator, e.g. "C:\" becomes "C:".
-		string text = driveInfo.Name.TrimEnd('\\');
+		string driveName = driveInfo.Name.TrimEnd('\\');
 		try
 		{
 			TipStateStore tipStateStore = new TipStateStore();
 			// TotalSize and DriveFormat throw when the drive is not ready; the catch below turns
 			// that into red.
-			object obj = tipStateStore.GetStoredValue(new FileEntry(text, driveInfo.TotalSize, driveInfo.DriveFormat));
-			if (obj != null)
+			object storedDate = tipStateStore.GetStoredValue(new FileEntry(driveName, driveInfo.TotalSize, driveInfo.DriveFormat));
+			if (storedDate != null)
 			{
-				DateTime value = (DateTime)obj;
+				DateTime value = (DateTime)storedDate;
 				TimeSpan timeSpan = DateTime.Now - value;
 				// Under 11 days is green, 11 to 24 days is yellow, and older is red. For example,
 				// 15 days gives yellow and 30 days gives red.

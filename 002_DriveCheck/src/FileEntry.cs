@@ -10,12 +10,12 @@ public sealed class FileEntry
 	public String checksum;
 
 	//generic constructor
-	public FileEntry(String k, long l, String g)
+	public FileEntry(String path, long length, String checksum)
 	{
 		//assign all the variables
-		path = k;
-		length = l;
-		checksum = g;
+		this.path = path;
+		this.length = length;
+		this.checksum = checksum;
 	}
 
 

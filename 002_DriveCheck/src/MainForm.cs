@@ -65,7 +65,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         mProcessRunner.AddFinishedHandler(new ProcessRunner.StepHandler(OnRunFinished));
         mProcessRunner.AddCancelledHandler(new ProcessRunner.StepHandler(OnRunCancelled));
 
-        int num = 0;
+        int driveCount = 0;
         string firstDrive = string.Empty;
 
         mCheckedDrives = new Dictionary<string, bool>();
@@ -93,7 +93,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
             // Add throws on a duplicate key, and this line is outside the try block.
             mCheckedDrives.Add(driveName, false);
 
-            if (num == 0) {
+            if (driveCount == 0) {
                 firstDrive = driveName;
             }
 
@@ -125,7 +125,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
             driveLetterExportButton.ItemClick += driveDetailsButton_ItemClick;
 
             mExportDriveButtonList.Add(driveLetterExportButton);
-            num++;
+            driveCount++;
         }
 
         mLastDrive = firstDrive;
@@ -136,7 +136,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         mAppMenu.ItemLinks.AddRange(mDriveButtonList.ToArray());
         mDetailGroup.ItemLinks.AddRange(mExportDriveButtonList.ToArray());
 
-        if (num <= 0) {
+        if (driveCount <= 0) {
             Environment.Exit(0);
         }
 
@@ -177,7 +177,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         }
 
         // Up to three attempts; the exception from the third failed attempt is rethrown.
-        for (int f = 0; f < 3; f++) {
+        for (int attempt = 0; attempt < 3; attempt++) {
             try {
                 bool installed = RegistryLauncher.IsComponentTwoInstalled();
 
@@ -201,7 +201,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
 
                 mHealthBanner.Image = GetHealthBannerImage();
             } catch (Exception) {
-                if (f == 2)
+                if (attempt == 2)
                     throw;
                 continue;
             }
@@ -593,7 +593,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     private void UpdateSpaceChart(string pDriveLetter) {
         // Up to three attempts; the third failure is rethrown. If the DriveInfo cannot be created,
         // the loop breaks and the chart keeps its previous data.
-        for (int f = 0; f < 3; f++) {
+        for (int attempt = 0; attempt < 3; attempt++) {
             try {
                 DriveInfo drive;
                 try {
@@ -630,7 +630,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
 
                 mDriveStatusPanel.LoadSettings(mSettings);
             } catch (Exception) {
-                if (f == 2)
+                if (attempt == 2)
                     throw;
                 continue;
             }
@@ -650,11 +650,11 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     }
 
     private void mUpdateBarItem_ItemClick(object sender, ItemClickEventArgs e) {
-        for (int f = 0; f < 3; f++) {
+        for (int attempt = 0; attempt < 3; attempt++) {
             try {
                 CheckForUpdates(mTrans, mSettings);
             } catch (Exception) {
-                if (f == 2)
+                if (attempt == 2)
                     throw;
                 continue;
             }
@@ -740,14 +740,14 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     }
 
     private void progressTimer_Tick(object sender, EventArgs e) {
-        for (int f = 0; f < 3; f++) {
+        for (int attempt = 0; attempt < 3; attempt++) {
             try {
                 // The timer disables itself first, so each enable from OnProgressChanged yields
                 // one redraw.
                 mProgressTimer.Enabled = false;
                 mRangeBarChartPanel.BuildSlotsByPercent(mProgressPercent);
             } catch (Exception) {
-                if (f == 2)
+                if (attempt == 2)
                     throw;
                 continue;
             }

@@ -137,7 +137,6 @@ internal sealed class ProcessRunner
 	/// <param name="args">The arguments.</param>
 	public void Start(CommandArgs args)
 	{
-		// temp vars
 		Reset();
 		runArgs = args;
 		// init the process
@@ -202,20 +201,20 @@ internal sealed class ProcessRunner
 	private void ParseProgress(String s)
 	{
 		// look for progress
-		Regex prongNameRegex = new Regex(@"Running Classifier \d*/\d* "".*""");
-		Match prognameMatch;
+		Regex stepRegex = new Regex(@"Running Classifier \d*/\d* "".*""");
+		Match stepMatch;
 		try
 		{
-			prognameMatch = prongNameRegex.Match(s);
+			stepMatch = stepRegex.Match(s);
 		}
 		catch (ArgumentNullException)
 		{
 			return;
 		}
 		// if there was progress indication - get it out
-		if (prognameMatch.Success)
+		if (stepMatch.Success)
 		{
-			currentStep = prognameMatch.Value;
+			currentStep = stepMatch.Value;
 			stepCount = stepCount + 1;
 		}
 		// look again for the percent indication
@@ -224,22 +223,21 @@ internal sealed class ProcessRunner
 		// if there was progress - get it out
 		if (percentMatch.Success)
 		{
-			// temp var
-			int temp = 0;
+			int stepPercent = 0;
 			try
 			{
-				temp = Int32.Parse(percentMatch.Value.TrimEnd('%', ' '));
+				stepPercent = Int32.Parse(percentMatch.Value.TrimEnd('%', ' '));
 			}
 			catch (Exception)
 			{
 			}
 			// if the percentages are ok
-			if (temp > 0 && temp <= 100)
+			if (stepPercent > 0 && stepPercent <= 100)
 			{
 				// if the current val is larger than the past value
-				if (100 / 3 * (stepCount - 1) + temp / 3 > progress)
+				if (100 / 3 * (stepCount - 1) + stepPercent / 3 > progress)
 				{
-					progress = 100 / 3 * (stepCount - 1) + temp / 3;
+					progress = 100 / 3 * (stepCount - 1) + stepPercent / 3;
 				}
 			}
 		}

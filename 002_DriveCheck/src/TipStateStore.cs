@@ -56,11 +56,11 @@ public sealed class TipStateStore
       return false;
   }
 
-  public object GetStoredValue( FileEntry driveType )
+  public object GetStoredValue( FileEntry drive )
   {
-    TimedEntry toRemove = FindRecord( driveType );
-    if( toRemove != null )
-      return toRemove.StartDate;
+    TimedEntry record = FindRecord( drive );
+    if( record != null )
+      return record.StartDate;
 
     return null;
   }
@@ -69,7 +69,7 @@ public sealed class TipStateStore
   /// Shows by default. Only a matching record with IsFlagged false suppresses the tip; a missing
   /// store or list also means show.
   /// </summary>
-  public bool ShouldShow( FileEntry driveType )
+  public bool ShouldShow( FileEntry drive )
   {
     bool result = true;
     if( saveObject == null )
@@ -78,23 +78,23 @@ public sealed class TipStateStore
     if( saveObject.driveSaveObjects == null )
       return true;
 
-    TimedEntry objForCompareWith = null;
+    TimedEntry record = null;
     foreach( TimedEntry obj in saveObject.driveSaveObjects )
     {
-      if( obj.GetLabel() == driveType.path && obj.GetOwner() == driveType.checksum &&
-        obj.GetTicks() == driveType.length )
+      if( obj.GetLabel() == drive.path && obj.GetOwner() == drive.checksum &&
+        obj.GetTicks() == drive.length )
       {
-        objForCompareWith = obj;
+        record = obj;
         break;
       }
     }
 
-    if( objForCompareWith != null && objForCompareWith.IsFlagged == false )
+    if( record != null && record.IsFlagged == false )
       result = false;
     return result;
   }
 
-  public TimedEntry FindRecord( FileEntry driveType )
+  public TimedEntry FindRecord( FileEntry drive )
   {
     if( saveObject == null )
       return null;
@@ -104,7 +104,7 @@ public sealed class TipStateStore
 
     foreach( TimedEntry obj in saveObject.driveSaveObjects )
     {
-      if( obj.GetLabel() == driveType.path && obj.GetOwner() == driveType.checksum && obj.GetTicks() == driveType.length )
+      if( obj.GetLabel() == drive.path && obj.GetOwner() == drive.checksum && obj.GetTicks() == drive.length )
         return obj;
     }
     return null;
