@@ -166,7 +166,7 @@ partial class UpdateNoticeForm {
 		this._btnAskLater.Tag = "";
 		this._btnAskLater.Text = StringTable.GetString(-14518526);
 		this._btnAskLater.UseVisualStyleBackColor = true;
-		this._btnAskLater.Click += new System.EventHandler(this.NotContainThisSpoolerEnSrv);
+		this._btnAskLater.Click += new System.EventHandler(this.AskLater_Click);
 		// 
 		// _btnCancel
 		// 

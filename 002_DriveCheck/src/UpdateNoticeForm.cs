@@ -28,7 +28,7 @@ sealed public partial class UpdateNoticeForm : XtraForm {
     /// Every matched entry of this run, known or new; "ask later" writes all of them back to the
     /// settings.
     /// </summary>
-    private List<string> _useHistoryWhenSettingKeyDontWork;
+    private List<string> _matchedEntries;
 
     /// <summary>
     /// Set when program lines were found but all were already known; ShowPrompt then returns No
@@ -65,7 +65,7 @@ sealed public partial class UpdateNoticeForm : XtraForm {
     /// FillForm must run before FillInformationList, because each listed entry starts with
     /// _subjectLabelText set there.
     /// </summary>
-    public UpdateNoticeForm(LanguageInfo currentLanguage, IEnumerable<string> lines, SettingsKeeper settingsKeeper, int accountingSoftwareVersionNum) {
+    public UpdateNoticeForm(LanguageInfo currentLanguage, IEnumerable<string> lines, SettingsKeeper settingsKeeper, int exitCode) {
         this._settingsKeeper = settingsKeeper;
         this.InitializeComponent();
         _initDone = true;
@@ -73,7 +73,7 @@ sealed public partial class UpdateNoticeForm : XtraForm {
         _normalFormHeight = this.Height;
 
         FillForm(currentLanguage);
-        FillInformationList(lines, accountingSoftwareVersionNum);
+        FillInformationList(lines, exitCode);
         // ExpandForm(true) shrinks the window height to 341 + 46 + 50 = 437, just below the expand
         // button, so the list group starting at Y 430 is cut off; _isExpanded true marks this
         // short view.
@@ -86,19 +86,19 @@ sealed public partial class UpdateNoticeForm : XtraForm {
 
     /// <summary>
     /// Two modes: if any line is a program line, only those are listed, formatted; otherwise all
-    /// lines are listed raw plus a version line. lines is enumerated twice and must yield the same
+    /// lines are listed raw plus an exit-code line. lines is enumerated twice and must yield the same
     /// items again.
     /// </summary>
-    private void FillInformationList(IEnumerable<string> lines, int accountingSoftwareVersion) {
-        _useHistoryWhenSettingKeyDontWork = new List<string>();    /// In diese Liste setzen wir alle gefundenen Einträge. Sie werden
+    private void FillInformationList(IEnumerable<string> lines, int exitCode) {
+        _matchedEntries = new List<string>();    /// In diese Liste setzen wir alle gefundenen Einträge. Sie werden
                                                                     /// später zu den bekannten Einträgen in _settingsKeeper hinzugefügt.
         bool newEntryAdded = false;
-        bool foundEntryToUseNotExpandTab = false;
+        bool foundProgramLine = false;
 
 
         foreach (string entry in lines) {
             if (entry != null && EntryContainsProgramLine(entry)) {
-                foundEntryToUseNotExpandTab = true;
+                foundProgramLine = true;
                 // The entry is subject text + separator + version digits + separator + text after
                 // the last ')'. Stored entries are compared with this whole string, so a subject
                 // text in another language never matches earlier ones.
@@ -109,14 +109,14 @@ sealed public partial class UpdateNoticeForm : XtraForm {
 
                 // When the skip period is over or no date is stored, this returns false and every
                 // entry counts as new.
-                if (Entry_in_alreadyKnownEntries_expanded(outEntry) == false) {    /// Einträge die schon bekannt sind werden hier nicht hinzugefügt.
+                if (IsKnownEntry(outEntry) == false) {    /// Einträge die schon bekannt sind werden hier nicht hinzugefügt.
                     FilesListBox.Items.Add(outEntry);
                     newEntryAdded = true;
                 }
 
                 // Known entries are kept here too, so saving does not drop them from the stored
                 // list.
-                _useHistoryWhenSettingKeyDontWork.Add(outEntry);    /// Alle Einträge werden hier später zum Key hinzugefügt.
+                _matchedEntries.Add(outEntry);    /// Alle Einträge werden hier später zum Key hinzugefügt.
 
 
                 // Overwritten for each match; the last matched entry decides the update link.
@@ -124,7 +124,7 @@ sealed public partial class UpdateNoticeForm : XtraForm {
             }
         }
 
-        if (foundEntryToUseNotExpandTab) {
+        if (foundProgramLine) {
             // True only if every program line was already known, which suppresses the dialog.
             _shouldCloseForm = !newEntryAdded;
             return;  /// wenn das Programm gefunden wird, diese Liste nicht fortsetzen.
@@ -134,31 +134,31 @@ sealed public partial class UpdateNoticeForm : XtraForm {
 
         foreach (string entry in lines) {
             if(entry != null) {
-                string f = entry.Replace(StringTable.GetString(-14519478), string.Empty);
-                FilesListBox.Items.Add(f);
+                string line = entry.Replace(StringTable.GetString(-14519478), string.Empty);
+                FilesListBox.Items.Add(line);
             }
         }
-        // Reached only in the raw mode; the version number is appended as decimal text.
-        FilesListBox.Items.Add(StringTable.GetString(-14519471) + accountingSoftwareVersion);
+        // Reached only in the raw mode; the exit code is appended as decimal text.
+        FilesListBox.Items.Add(StringTable.GetString(-14519471) + exitCode);
     }
 
-    private bool Entry_in_alreadyKnownEntries_expanded(string inComingEntry) {
+    private bool IsKnownEntry(string inComingEntry) {
 
-        if (WeNeedToSaveEverything()) {
+        if (IsSkipPeriodOver()) {
             return false;
         }
 
-        string outS = string.Empty;
+        string storedValue = string.Empty;
 
         /// bekannte Einträge holen
         SettingEntry entry = _settingsKeeper.GetEntry(StringTable.GetString(-14519458));
         if (entry != null) {
-            outS = entry.Value;
+            storedValue = entry.Value;
         }
 
         // At most 100 parts; from the 100th entry on, the rest stays joined with the separator and
         // never equals a single entry.
-        string[] knownEntries = outS.Split(new[] { StringTable.GetString(-14519971) }, 100, StringSplitOptions.None);
+        string[] knownEntries = storedValue.Split(new[] { StringTable.GetString(-14519971) }, 100, StringSplitOptions.None);
 
         // das wollen wir vergleichen
         foreach (string knownEntry in knownEntries) {
@@ -170,13 +170,13 @@ sealed public partial class UpdateNoticeForm : XtraForm {
         return false;
     }
 
-    private bool WeNeedToSaveEverything() {
-        // Erstelle enDate.
-        const int daysEetInDays = 366;
+    private bool IsSkipPeriodOver() {
+        // Tagesnummer von heute bilden.
+        const int daysPerYear = 366;
         // Day number = year * 366 + day of year. Year Y runs from Y*366+1 to Y*366+366 and the
         // next year starts above that, so later days always give larger numbers; year 9999 still
         // fits in int.
-        int enDate = DateTime.Now.Year*daysEetInDays + DateTime.Now.DayOfYear;
+        int today = DateTime.Now.Year*daysPerYear + DateTime.Now.DayOfYear;
 
         try {
             var entry = _settingsKeeper.GetEntry(StringTable.GetString(-14519502));
@@ -189,11 +189,11 @@ sealed public partial class UpdateNoticeForm : XtraForm {
 
             // A missing value throws here and is caught below, like any text that is not an
             // integer.
-            int spooledNum = int.Parse(value);  // Fehler wenn value null
+            int skipUntil = int.Parse(value);  // Fehler wenn value null
 
             // Saving on day number N stores N+7, so known entries are honoured through N+7 and
             // ignored again from N+8.
-            return (spooledNum < enDate);
+            return (skipUntil < today);
         }
         catch {
             return true;
@@ -220,13 +220,13 @@ sealed public partial class UpdateNoticeForm : XtraForm {
         bool isFirst = true;
         foreach (string subEntry in entries) {
             if (subEntry != null) {
-                string k = subEntry.Trim();
-                if (k.Length >= 1) {
+                string word = subEntry.Trim();
+                if (word.Length >= 1) {
                     if (isFirst == false) {
                         _updateComment += StringTable.GetString(-14519542);
                     }
                     isFirst = false;
-                    _updateComment += k;
+                    _updateComment += word;
                 }
             }
         }
@@ -269,7 +269,7 @@ sealed public partial class UpdateNoticeForm : XtraForm {
 
         /// Versionsnummer nach der öffnenden Klammer isolieren
         int fileOpen = entry.IndexOf('(');
-        string outp = string.Empty;   /// Versionsnummer extrahieren
+        string version = string.Empty;   /// Versionsnummer extrahieren
 
         // Without '(' the scan starts at index 0. Only digits directly after '(' are taken: "12
         // (345x" gives "345"; a non-digit right after '(' gives an empty string.
@@ -277,9 +277,9 @@ sealed public partial class UpdateNoticeForm : XtraForm {
             if (IsDigit(entry[i]) == false) {
                 break;
             }
-            outp += entry[i];
+            version += entry[i];
         }
-        return outp;
+        return version;
     }
     /// <summary> Prüft ob das übergebene Zeichen eine Zahl ist.</summary>
     /// <param name="character">das zu prüfende zeichen.</param>
@@ -349,14 +349,14 @@ sealed public partial class UpdateNoticeForm : XtraForm {
     #endregion
 
 
-    private void NotContainThisSpoolerEnSrv(object sender, EventArgs e) {
+    private void AskLater_Click(object sender, EventArgs e) {
 
-        List<string> knownEntries1 = new List<string>();
+        List<string> entriesToStore = new List<string>();
 
         // Current entries go first, so they stay ahead of the 100-part limit when read back;
         // duplicates among them are not removed.
-        foreach (string knownEntry in _useHistoryWhenSettingKeyDontWork) {   /// erstmal alle gefundenen Einträge in knownEntries1 packen
-            knownEntries1.Add(knownEntry);
+        foreach (string knownEntry in _matchedEntries) {   /// erstmal alle gefundenen Einträge in entriesToStore packen
+            entriesToStore.Add(knownEntry);
         }
 
         string line = string.Empty;
@@ -373,8 +373,8 @@ sealed public partial class UpdateNoticeForm : XtraForm {
 
         foreach (string knownEntry in knownEntries) {
             // Stored entries are added only if non-empty and not yet present.
-            if (knownEntry != null && knownEntry.Length >= 1 && !knownEntries1.Contains(knownEntry)) {
-                knownEntries1.Add(knownEntry);
+            if (knownEntry != null && knownEntry.Length >= 1 && !entriesToStore.Contains(knownEntry)) {
+                entriesToStore.Add(knownEntry);
             }
         }
 
@@ -382,27 +382,27 @@ sealed public partial class UpdateNoticeForm : XtraForm {
         string serializedString = string.Empty;
 
         bool isFirst = true;
-        foreach (string meanSif in knownEntries1) {
+        foreach (string entryToStore in entriesToStore) {
             if (isFirst) {
-                serializedString += meanSif;
+                serializedString += entryToStore;
                 isFirst = false;
             }
             else {
                 // This separator must match the one in the reading Split calls, or the whole
                 // list reads back as one entry.
-                serializedString = serializedString + StringTable.GetString(-14519971) + meanSif;
+                serializedString = serializedString + StringTable.GetString(-14519971) + entryToStore;
             }
         }
 
-        // Same keys as read in Entry_in_alreadyKnownEntries_expanded and WeNeedToSaveEverything.
+        // Same keys as read in IsKnownEntry and IsSkipPeriodOver.
         _settingsKeeper.SetEntry(StringTable.GetString(-14519458), serializedString);
 
 
         //// Datum des Einfügens für die nächsten 7 Tage zwischenspeichern
-        const int daysEetInDays = 366;
-        // Same day number as in WeNeedToSaveEverything, seven days ahead.
-        int enDate = (DateTime.Now.Year*daysEetInDays + DateTime.Now.DayOfYear) + 7;
-        _settingsKeeper.SetEntry(StringTable.GetString(-14519502), enDate.ToString());
+        const int daysPerYear = 366;
+        // Same day number as in IsSkipPeriodOver, seven days ahead.
+        int skipUntil = (DateTime.Now.Year*daysPerYear + DateTime.Now.DayOfYear) + 7;
+        _settingsKeeper.SetEntry(StringTable.GetString(-14519502), skipUntil.ToString());
 
         _closeResult = DialogResult.No;
         Close();

@@ -273,7 +273,7 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
     {
         var settings = new SettingsKeeper(ManagerType.XmlFile, "CheckDriveTest" + Guid.NewGuid().ToString("N"));
         string[] lines = { "1 -14519534 (12) -14519526 first", "2 -14519534 (34) -14519526 second" };
-        typeof(UpdateNoticeForm).GetMethod("NotContainThisSpoolerEnSrv", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NewNotice(settings, lines), new object[] { null, EventArgs.Empty });
+        typeof(UpdateNoticeForm).GetMethod("AskLater_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NewNotice(settings, lines), new object[] { null, EventArgs.Empty });
         UpdateNoticeForm again = NewNotice(settings, lines);
         again.Shown += (sender, e) => again.Close();
         Assert.Equal(DialogResult.No, again.ShowPrompt(null));
