@@ -754,28 +754,28 @@ public sealed class TimedEntry
 
 public sealed class LabelInfo
 {
-	private string text;
-	private string unitNo;
-	private int partitionCount;
+	private string line;
+	private string step;
+	private int progress;
 
-	public LabelInfo(string t, string u , int count )
+	public LabelInfo(string line, string step , int progress )
 	{
-		text = t;
-		unitNo = u;
-		partitionCount = count;
+		this.line = line;
+		this.step = step;
+		this.progress = progress;
 	}
-	public string GetCategory()
+	public string GetStep()
 	{
-		return unitNo;
+		return step;
 	}
 
-	public int GetRank()
+	public int GetProgress()
 	{
-		return partitionCount;
+		return progress;
 	}
-	public string GetName()
+	public string GetLine()
 	{
-		return text;
+		return line;
 	}
 
 }

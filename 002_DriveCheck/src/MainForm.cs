@@ -534,10 +534,10 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         }
 
         if (!mCancelled) {
-            // With a null category the previous text stays, but the rank is still stored.
-            if (pInfo.GetCategory() != null)
-                ShowProgressMessage(pInfo.GetCategory(), pInfo.GetRank());
-            mProgressPercent = pInfo.GetRank();
+            // With a null step the previous text stays, but the progress is still stored.
+            if (pInfo.GetStep() != null)
+                ShowProgressMessage(pInfo.GetStep(), pInfo.GetProgress());
+            mProgressPercent = pInfo.GetProgress();
             // Enabling an already running timer does not restart it. The tick disables the timer,
             // so the chart redraws at most once per 2500 ms.
             mProgressTimer.Enabled = true;

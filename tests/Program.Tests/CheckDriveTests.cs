@@ -150,7 +150,7 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
     public void ExitCodeMinusOneEnablesTheWindowWithoutADialog()
     {
         object runner = Field("mProcessRunner");
-        var minusOne = new StatusChangedHandler(info => { if (info.GetRank() == 100) Runner.GetMethod("SetExitCode").Invoke(runner, new object[] { (short)-1 }); });
+        var minusOne = new StatusChangedHandler(info => { if (info.GetProgress() == 100) Runner.GetMethod("SetExitCode").Invoke(runner, new object[] { (short)-1 }); });
         Runner.GetMethod("AddProgressHandler").Invoke(runner, new object[] { minusOne });
         try
         {
@@ -166,7 +166,7 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
     {
         object runner = Activator.CreateInstance(Runner);
         var done = new ManualResetEventSlim();
-        Runner.GetMethod("AddProgressHandler").Invoke(runner, new object[] { new StatusChangedHandler(info => { lock (progress) progress.Add(info.GetRank()); }) });
+        Runner.GetMethod("AddProgressHandler").Invoke(runner, new object[] { new StatusChangedHandler(info => { lock (progress) progress.Add(info.GetProgress()); }) });
         Runner.GetMethod("AddFinishedHandler").Invoke(runner, new object[] { Delegate.CreateDelegate(Runner.GetNestedType("StepHandler"), done, "Set") });
         Runner.GetMethod("Start").Invoke(runner, new object[] { new CommandArgs(folder, false) });
         Assert.True(done.Wait(60000));
