@@ -4,11 +4,11 @@ using AbSettingsKeeper;
 
 internal sealed class AppDefaults
 {
-  private static readonly TimeSpan reminderInterval;
-  private static float threshold;
+  private static readonly TimeSpan splashMinimumTime;
+  private static float appVersion;
   private static readonly string settingsPrefix;
   private static readonly string productId;
-  private static readonly int retryCount;
+  private static readonly int warningQuietDays;
 
   /// <summary>
   /// Runs on the first use of AppDefaults and reads Program.Settings, so Settings must be assigned
@@ -16,32 +16,32 @@ internal sealed class AppDefaults
   /// </summary>
   static AppDefaults()
   {
-    reminderInterval = TimeSpan.FromSeconds( 1.5 );
+    splashMinimumTime = TimeSpan.FromSeconds( 1.5 );
     settingsPrefix = StringTable.GetString( -14522674 );
     productId = StringTable.GetString( -14525869 );
     string configuredId = Program.Settings.GetValue( StringTable.GetString( -14525863 ), productId );
     productId = !string.IsNullOrEmpty( configuredId ) ? configuredId : productId;
-    threshold = 1.6f;
-    retryCount = 3;
+    appVersion = 1.6f;
+    warningQuietDays = 3;
   }
 
   public AppDefaults()
   {
   }
 
-  public static TimeSpan GetReminderInterval()
+  public static TimeSpan GetSplashMinimumTime()
   {
-    return reminderInterval;
+    return splashMinimumTime;
   }
 
-  public static float GetThreshold()
+  public static float GetAppVersion()
   {
-    return threshold;
+    return appVersion;
   }
 
-  public static void SetThreshold( float value )
+  public static void SetAppVersion( float value )
   {
-    threshold = value;
+    appVersion = value;
   }
 
   public static string GetSettingsPrefix()
@@ -54,9 +54,9 @@ internal sealed class AppDefaults
     return productId;
   }
 
-  public static int GetRetryCount()
+  public static int GetWarningQuietDays()
   {
-    return retryCount;
+    return warningQuietDays;
   }
 
   /// <summary>

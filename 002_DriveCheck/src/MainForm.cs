@@ -417,9 +417,9 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                 DateTime time = setting.DateValue.Value;
                 TimeSpan elapsed = DateTime.Now - time;
 
-                // If the warning was shown within GetRetryCount days, the exit code is forced to
+                // If the warning was shown within GetWarningQuietDays days, the exit code is forced to
                 // 0. The plain results dialog then appears instead of the notice prompt.
-                if (elapsed.TotalDays <= AppDefaults.GetRetryCount()) {
+                if (elapsed.TotalDays <= AppDefaults.GetWarningQuietDays()) {
                     mProcessRunner.SetExitCode(0);
                     log.Debug("Warning recently shown for disk " + args.GetCommandLine());
                     log.Debug(mProcessRunner.GetOutputLines());
@@ -784,7 +784,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     public static void CheckForUpdates(AbFlexTrans.LanguageInfo pTrans, SettingsKeeper pSettings) {
         // The splash is closed before the modal update dialog is shown.
         SplashForm.BeginClose();
-        var updateCheck = new ManualUpdateCheck(AppDefaults.GetSettingsPrefix(), AppDefaults.GetThreshold(), UpdateLicenseType, pTrans, pSettings);
+        var updateCheck = new ManualUpdateCheck(AppDefaults.GetSettingsPrefix(), AppDefaults.GetAppVersion(), UpdateLicenseType, pTrans, pSettings);
         var updateForm = new GuiBasedUpdateCheck(updateCheck, pTrans);
         updateForm.ShowDialog();
     }

@@ -48,7 +48,7 @@ internal static class Program
       Application.EnableVisualStyles();
       Application.SetCompatibleTextRenderingDefault( false );
 
-      UpdateBugReporter.InitBugReportManager( AppDefaults.GetSettingsPrefix(), AppDefaults.GetThreshold(), LicenseTypeEnum.Freeware, Language, Settings );
+      UpdateBugReporter.InitBugReportManager( AppDefaults.GetSettingsPrefix(), AppDefaults.GetAppVersion(), LicenseTypeEnum.Freeware, Language, Settings );
 
       List<string> loadedFonts = FontLoader.LoadFonts();
       foreach( string font in loadedFonts )
@@ -76,7 +76,7 @@ internal static class Program
           if( args[0].Equals( StringTable.GetString( -14521032 ) ) )
             throw new Exception( StringTable.GetString( -14521069 ) );
 
-          // Differs from the others only in re-initialising the reporter with threshold 0 before
+          // Differs from the others only in re-initialising the reporter with version 0 before
           // throwing.
           if( args[0].Equals( StringTable.GetString( -14521059 ) ) )
           {

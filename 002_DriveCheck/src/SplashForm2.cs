@@ -111,9 +111,9 @@ public sealed class SplashForm2 : DevExpress.XtraEditors.XtraForm
 
 	public static void CloseAfterDelay(object sender, EventArgs e)
 	{
-        // Event-handler shape so it can be wired to an event; closes once the reminder interval
+        // Event-handler shape so it can be wired to an event; closes once the splash minimum time
         // has passed since ShowSplash.
-        CloseSplash(AppDefaults.GetReminderInterval());
+        CloseSplash(AppDefaults.GetSplashMinimumTime());
 	}
 
     private void OnTick(object sender, EventArgs e)
