@@ -40,7 +40,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 
 	private System.ComponentModel.IContainer components;
 	private DevExpress.XtraCharts.ChartControl chartControl;
-	private System.Windows.Forms.Timer timer1;
+	private System.Windows.Forms.Timer flushTimer;
 
 	// SeriePointに塗る時に、いちいち今見ている部分を検索していると重い＆テーブルのロックが欲しいので、ハッシュ
 	// 塗った部分をバッチでテーブルに突っ込む
@@ -488,7 +488,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	{
 		// The tick handler disables the timer before flushing, so each call yields one flush after
 		// 200 ms.
-		timer1.Enabled = true;
+		flushTimer.Enabled = true;
 	}
 
 
@@ -540,7 +540,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		DevExpress.XtraCharts.OverlappedRangeBarSeriesView overlappedRangeBarSeriesView5 = new DevExpress.XtraCharts.OverlappedRangeBarSeriesView();
 		DevExpress.XtraCharts.RangeBarSeriesLabel rangeBarSeriesLabel5 = new DevExpress.XtraCharts.RangeBarSeriesLabel();
 		this.chartControl = new DevExpress.XtraCharts.ChartControl();
-		this.timer1 = new System.Windows.Forms.Timer(this.components);
+		this.flushTimer = new System.Windows.Forms.Timer(this.components);
 
 		((System.ComponentModel.ISupportInitialize)(this.chartControl)).BeginInit();
 		((System.ComponentModel.ISupportInitialize)(xyDiagram)).BeginInit();
@@ -671,10 +671,10 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		this.chartControl.TabIndex = 0;
 
 
-		this.timer1.Interval = 200;
-		this.timer1.Tick += delegate(object sender, EventArgs e)
+		this.flushTimer.Interval = 200;
+		this.flushTimer.Tick += delegate(object sender, EventArgs e)
 		{
-			timer1.Enabled = false;
+			flushTimer.Enabled = false;
 			FlushChanges();
 		};
 
