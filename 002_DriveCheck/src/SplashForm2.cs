@@ -15,15 +15,15 @@ public sealed class SplashForm2 : DevExpress.XtraEditors.XtraForm
 	private static AbFlexTrans.LanguageInfo m_CurrentLanguage = null;
 	private System.ComponentModel.IContainer components;
 
-    private SplashForm2(MaintenanceTask t)
+    private SplashForm2(MaintenanceTask task)
 	{
 		//
 		// Required for Windows Form Designer support
 		//
 		InitializeComponent();
         this.defaultLookAndFeel.LookAndFeel.SkinName = SkinColors.GetSkinName();
-        the_pic_text.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525890) + t + StringTable.GetString(-14527473));
-        the_text.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525890) + t);
+        the_pic_text.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525890) + task + StringTable.GetString(-14527473));
+        the_text.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525890) + task);
 		
 		this.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525939));
         the_text_2.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525721));
