@@ -66,7 +66,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	/// 1ブロック辺りのセクタ数
 	/// </summary>
 	/// <returns></returns>
-	private long getSectionSIze()
+	private long getSectionSize()
 	{
 		// Sectors per block are 0.18% of maxValue, truncated. For maxValue 1,000,000 this is
 		// 1,800. Below 556 it is 0, and the callers that catch DivideByZeroException stop there.
@@ -86,7 +86,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	{
 		// Blocks per column come to about 1 / (28 × 0.0018) ≈ 19.8, truncated. For maxValue
 		// 1,000,000 this is 35,714 / 1,800 = 19, so the grid holds 28 × 19 = 532 points.
-		return (int )(getPanelSectionSize() / getSectionSIze()) ;
+		return (int )(getPanelSectionSize() / getSectionSize()) ;
 	}
 
 	/// <summary>
@@ -95,7 +95,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	/// <returns></returns>
 	private int getLineCount()
 	{
-		return (int)(maxValue / getSectionSIze());
+		return (int)(maxValue / getSectionSize());
 	}
 
 
@@ -136,7 +136,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 			int blockNo; 
 				
 			try{
-				blockNo = (int)(chkBlock.Finish.Value / getSectionSIze());
+				blockNo = (int)(chkBlock.Finish.Value / getSectionSize());
 			}
 			catch(DivideByZeroException ){
 				// A zero block size ends the loop over all remaining extents.
@@ -313,19 +313,19 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		{
 			long lastSecNo = chChartData.Length;
 			long chOffset = chChartData.Start.Value;
-			while (lastSecNo >= getSectionSIze())
+			while (lastSecNo >= getSectionSize())
 			{
 				int groupNo;
 				try
 				{
-					groupNo = (int)(chOffset / getSectionSIze());
+					groupNo = (int)(chOffset / getSectionSize());
 				}
 				catch (DivideByZeroException )
 				{
 					return;
 				}
-				long groupFirstNo = groupNo * getSectionSIze();
-				long nextFirstNo = groupFirstNo + getSectionSIze();
+				long groupFirstNo = groupNo * getSectionSize();
+				long nextFirstNo = groupFirstNo + getSectionSize();
 				// A run that starts inside a block jumps to the next block boundary and gives up
 				// the partial piece, so only blocks the run covers fully are marked. With size
 				// 1,800, start 1,000 and length 5,000 jumps to 1,800 with 4,200 left, marks blocks
@@ -337,7 +337,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 					continue;
 				}
 				corr.Add(groupNo);
-				lastSecNo -= getSectionSIze();
+				lastSecNo -= getSectionSize();
 				chOffset = nextFirstNo;
 			}
 		}
@@ -356,7 +356,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 				// So block number count = r × rankCount + i, and with 19 per column, column 2 row
 				// 3 is block 41.
 				string dateStr = r.ToString();
-				SeriesPoint point = new SeriesPoint(dateStr, first, first + getSectionSIze());
+				SeriesPoint point = new SeriesPoint(dateStr, first, first + getSectionSize());
 
 				// 記録ありの場合
 				if (corr.Contains(count))
@@ -376,7 +376,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 					SeriePointHash.Add(count, chartPoint);
 				}
 				// セクタ番号
-				first += getSectionSIze();
+				first += getSectionSize();
 				count++;
 			}
 			first = 0;
@@ -417,12 +417,12 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		{
 			long lastSecNo = chChartData.Length;
 			long chOffset = chChartData.Start.Value;
-			while (lastSecNo >= getSectionSIze())
+			while (lastSecNo >= getSectionSize())
 			{
 				int groupNo;
 				try
 				{
-					groupNo = (int)(chOffset / getSectionSIze());
+					groupNo = (int)(chOffset / getSectionSize());
 				}
 				catch (DivideByZeroException )
 				{
@@ -431,8 +431,8 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 					return;
 				}
 
-				long groupFirstNo = groupNo * getSectionSIze();
-				long nextFirstNo = groupFirstNo + getSectionSIze();
+				long groupFirstNo = groupNo * getSectionSize();
+				long nextFirstNo = groupFirstNo + getSectionSize();
 				// Partial blocks at either end of a run are never marked, as in
 				// BuildSlotsByPercent.
 				if (groupFirstNo != chOffset)
@@ -442,7 +442,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 					continue;
 				}
 				corr.Add(groupNo);
-				lastSecNo -= getSectionSIze();
+				lastSecNo -= getSectionSize();
 				chOffset = nextFirstNo;
 			}
 		}
@@ -456,7 +456,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 			for (int i = 0; i < getRankCount(); i++)
 			{
 				string dateStr = r.ToString();
-				SeriesPoint point = new SeriesPoint(dateStr, first, first + getSectionSIze());
+				SeriesPoint point = new SeriesPoint(dateStr, first, first + getSectionSize());
 
 				// 記録ありの場合
 				if (corr.Contains(count))
@@ -473,7 +473,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 				}
 
 				// セクタ番号
-				first += getSectionSIze();
+				first += getSectionSize();
 				count++;
 			}
 			first = 0;
