@@ -20,7 +20,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	// 最大数
 	private long maxValue;
 	/// <summary>
-	/// The loop in BuildSlotsByPercent uses the literal 28, which must stay equal to this.
+	/// Columns of the map.
 	/// </summary>
 	private const int PANE_COLUMNS = 28;
 
@@ -40,7 +40,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 
 	private System.ComponentModel.IContainer components;
 	private DevExpress.XtraCharts.ChartControl chartControl;
-	private System.Windows.Forms.Timer timer1;
+	private System.Windows.Forms.Timer flushTimer;
 
 	// SeriePointに塗る時に、いちいち今見ている部分を検索していると重い＆テーブルのロックが欲しいので、ハッシュ
 	// 塗った部分をバッチでテーブルに突っ込む
@@ -66,7 +66,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	/// 1ブロック辺りのセクタ数
 	/// </summary>
 	/// <returns></returns>
-	private long getSectionSIze()
+	private long getSectionSize()
 	{
 		// Sectors per block are 0.18% of maxValue, truncated. For maxValue 1,000,000 this is
 		// 1,800. Below 556 it is 0, and the callers that catch DivideByZeroException stop there.
@@ -75,7 +75,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 
 	private long getPanelSectionSize()
 	{
-		return maxValue / (long)PANE_COLUMNS ;
+		return maxValue / PANE_COLUMNS ;
 	}
 
 	/// <summary>
@@ -86,7 +86,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	{
 		// Blocks per column come to about 1 / (28 × 0.0018) ≈ 19.8, truncated. For maxValue
 		// 1,000,000 this is 35,714 / 1,800 = 19, so the grid holds 28 × 19 = 532 points.
-		return (int )(getPanelSectionSize() / getSectionSIze()) ;
+		return (int )(getPanelSectionSize() / getSectionSize()) ;
 	}
 
 	/// <summary>
@@ -95,7 +95,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	/// <returns></returns>
 	private int getLineCount()
 	{
-		return (int)(maxValue / getSectionSIze());
+		return (int)(maxValue / getSectionSize());
 	}
 
 
@@ -136,7 +136,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 			int blockNo; 
 				
 			try{
-				blockNo = (int)(chkBlock.Finish.Value / getSectionSIze());
+				blockNo = (int)(chkBlock.Finish.Value / getSectionSize());
 			}
 			catch(DivideByZeroException ){
 				// A zero block size ends the loop over all remaining extents.
@@ -284,11 +284,11 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		// This is the progress point as a block index: 40% of 532 blocks gives 212.
 		int corrCount = ( SeriePointHash.Count * per /  100)  ;
 		// まだ塗ってないならぬると
-		if ((int)(corrCount / getRankCount()) == (double)corrCount / (double)getRankCount() && corrCount != SeriePointHash.Count)
+		if (corrCount / getRankCount() == (double)corrCount / (double)getRankCount() && corrCount != SeriePointHash.Count)
 		{
 			return;
 		}
-		else if ((int)((corrCount + 1) / getRankCount()) == (double)(corrCount + 1) / (double)getRankCount())
+		else if ((corrCount + 1) / getRankCount() == (double)(corrCount + 1) / (double)getRankCount())
 		{
 			return;
 		}
@@ -313,19 +313,19 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		{
 			long lastSecNo = chChartData.Length;
 			long chOffset = chChartData.Start.Value;
-			while (lastSecNo >= getSectionSIze())
+			while (lastSecNo >= getSectionSize())
 			{
 				int groupNo;
 				try
 				{
-					groupNo = (int)(chOffset / getSectionSIze());
+					groupNo = (int)(chOffset / getSectionSize());
 				}
 				catch (DivideByZeroException )
 				{
 					return;
 				}
-				long groupFirstNo = groupNo * getSectionSIze();
-				long nextFirstNo = groupFirstNo + getSectionSIze();
+				long groupFirstNo = groupNo * getSectionSize();
+				long nextFirstNo = groupFirstNo + getSectionSize();
 				// A run that starts inside a block jumps to the next block boundary and gives up
 				// the partial piece, so only blocks the run covers fully are marked. With size
 				// 1,800, start 1,000 and length 5,000 jumps to 1,800 with 4,200 left, marks blocks
@@ -337,7 +337,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 					continue;
 				}
 				corr.Add(groupNo);
-				lastSecNo -= getSectionSIze();
+				lastSecNo -= getSectionSize();
 				chOffset = nextFirstNo;
 			}
 		}
@@ -348,7 +348,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 
 		long first = 0;
 		int count = 0;
-		for (int r = 0; r < 28; r++)
+		for (int r = 0; r < PANE_COLUMNS; r++)
 		{
 			for (int i = 0; i < getRankCount(); i++)
 			{
@@ -356,7 +356,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 				// So block number count = r × rankCount + i, and with 19 per column, column 2 row
 				// 3 is block 41.
 				string dateStr = r.ToString();
-				SeriesPoint point = new SeriesPoint(dateStr, first, first + getSectionSIze());
+				SeriesPoint point = new SeriesPoint(dateStr, first, first + getSectionSize());
 
 				// 記録ありの場合
 				if (corr.Contains(count))
@@ -376,7 +376,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 					SeriePointHash.Add(count, chartPoint);
 				}
 				// セクタ番号
-				first += getSectionSIze();
+				first += getSectionSize();
 				count++;
 			}
 			first = 0;
@@ -417,12 +417,12 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		{
 			long lastSecNo = chChartData.Length;
 			long chOffset = chChartData.Start.Value;
-			while (lastSecNo >= getSectionSIze())
+			while (lastSecNo >= getSectionSize())
 			{
 				int groupNo;
 				try
 				{
-					groupNo = (int)(chOffset / getSectionSIze());
+					groupNo = (int)(chOffset / getSectionSize());
 				}
 				catch (DivideByZeroException )
 				{
@@ -431,8 +431,8 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 					return;
 				}
 
-				long groupFirstNo = groupNo * getSectionSIze();
-				long nextFirstNo = groupFirstNo + getSectionSIze();
+				long groupFirstNo = groupNo * getSectionSize();
+				long nextFirstNo = groupFirstNo + getSectionSize();
 				// Partial blocks at either end of a run are never marked, as in
 				// BuildSlotsByPercent.
 				if (groupFirstNo != chOffset)
@@ -442,7 +442,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 					continue;
 				}
 				corr.Add(groupNo);
-				lastSecNo -= getSectionSIze();
+				lastSecNo -= getSectionSize();
 				chOffset = nextFirstNo;
 			}
 		}
@@ -456,7 +456,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 			for (int i = 0; i < getRankCount(); i++)
 			{
 				string dateStr = r.ToString();
-				SeriesPoint point = new SeriesPoint(dateStr, first, first + getSectionSIze());
+				SeriesPoint point = new SeriesPoint(dateStr, first, first + getSectionSize());
 
 				// 記録ありの場合
 				if (corr.Contains(count))
@@ -473,7 +473,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 				}
 
 				// セクタ番号
-				first += getSectionSIze();
+				first += getSectionSize();
 				count++;
 			}
 			first = 0;
@@ -488,7 +488,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	{
 		// The tick handler disables the timer before flushing, so each call yields one flush after
 		// 200 ms.
-		timer1.Enabled = true;
+		flushTimer.Enabled = true;
 	}
 
 
@@ -540,7 +540,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		DevExpress.XtraCharts.OverlappedRangeBarSeriesView overlappedRangeBarSeriesView5 = new DevExpress.XtraCharts.OverlappedRangeBarSeriesView();
 		DevExpress.XtraCharts.RangeBarSeriesLabel rangeBarSeriesLabel5 = new DevExpress.XtraCharts.RangeBarSeriesLabel();
 		this.chartControl = new DevExpress.XtraCharts.ChartControl();
-		this.timer1 = new System.Windows.Forms.Timer(this.components);
+		this.flushTimer = new System.Windows.Forms.Timer(this.components);
 
 		((System.ComponentModel.ISupportInitialize)(this.chartControl)).BeginInit();
 		((System.ComponentModel.ISupportInitialize)(xyDiagram)).BeginInit();
@@ -671,10 +671,10 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		this.chartControl.TabIndex = 0;
 
 
-		this.timer1.Interval = 200;
-		this.timer1.Tick += delegate(object sender, EventArgs e)
+		this.flushTimer.Interval = 200;
+		this.flushTimer.Tick += delegate(object sender, EventArgs e)
 		{
-			timer1.Enabled = false;
+			flushTimer.Enabled = false;
 			FlushChanges();
 		};
 
@@ -754,28 +754,28 @@ public sealed class TimedEntry
 
 public sealed class LabelInfo
 {
-	private string text;
-	private string unitNo;
-	private int partitionCount;
+	private string line;
+	private string step;
+	private int progress;
 
-	public LabelInfo(string t, string u , int count )
+	public LabelInfo(string line, string step , int progress )
 	{
-		text = t;
-		unitNo = u;
-		partitionCount = count;
+		this.line = line;
+		this.step = step;
+		this.progress = progress;
 	}
-	public string GetCategory()
+	public string GetStep()
 	{
-		return unitNo;
+		return step;
 	}
 
-	public int GetRank()
+	public int GetProgress()
 	{
-		return partitionCount;
+		return progress;
 	}
-	public string GetName()
+	public string GetLine()
 	{
-		return text;
+		return line;
 	}
 
 }

@@ -67,16 +67,16 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		StatusLevel health = StatusLevel.red;
 		System.IO.DriveInfo driveInfo = new System.IO.DriveInfo(this.DrivePath);
 		// Drops the trailing separator, e.g. "C:\" becomes "C:".
-		string text = driveInfo.Name.TrimEnd('\\');
+		string driveName = driveInfo.Name.TrimEnd('\\');
 		try
 		{
 			TipStateStore tipStateStore = new TipStateStore();
 			// TotalSize and DriveFormat throw when the drive is not ready; the catch below turns
 			// that into red.
-			object obj = tipStateStore.GetStoredValue(new FileEntry(text, driveInfo.TotalSize, driveInfo.DriveFormat));
-			if (obj != null)
+			object storedDate = tipStateStore.GetStoredValue(new FileEntry(driveName, driveInfo.TotalSize, driveInfo.DriveFormat));
+			if (storedDate != null)
 			{
-				DateTime value = (DateTime)obj;
+				DateTime value = (DateTime)storedDate;
 				TimeSpan timeSpan = DateTime.Now - value;
 				// Under 11 days is green, 11 to 24 days is yellow, and older is red. For example,
 				// 15 days gives yellow and 30 days gives red.
@@ -107,8 +107,7 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 	}
 	public StatusLevel RefreshHealthStatus()
 	{
-		bool flag = RegistryLauncher.IsComponentTwoInstalled();
-		if (!flag)
+		if (!RegistryLauncher.IsComponentTwoInstalled())
 		{
 			if (RegistryLauncher.IsComponentThreeInstalled())
 			{
@@ -147,11 +146,10 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		AbSettingsKeeper.SettingEntry entry = this.m_normalSettingsKeeper.GetEntry("PreciseDefragCompleted");
 		if (entry != null)
 		{
-			DateTime? dateValue;
-			dateValue = entry.DateValue;
+			DateTime? dateValue = entry.DateValue;
 			if (dateValue.HasValue)
 			{
-				DateTime value = entry.DateValue.Value;
+				DateTime value = dateValue.Value;
 				TimeSpan timeSpan = DateTime.Now - value;
 				// A run recorded as failed never shows green. Within 30 days it is yellow, e.g. a
 				// failed run 2 days ago. A missing entry or date stays red.
@@ -212,7 +210,7 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 		AbSettingsKeeper.SettingEntry settingEntry = new AbSettingsKeeper.SettingEntry();
 		settingEntry.Key = "PreciseDefragCompleted";
 		// The timestamp is written even for a failed run, so it starts the 30-day yellow window.
-		settingEntry.DateValue = new DateTime?(DateTime.Now);
+		settingEntry.DateValue = DateTime.Now;
 		if (completed)
 		{
 			settingEntry.Value = "True";
@@ -227,12 +225,11 @@ public sealed class DriveStatusPanel : DevExpress.XtraEditors.XtraUserControl
 	}
 	public static Color GetStatusColor(StatusLevel health)
 	{
-		StatusLevel health2 = health;
-		if (health2 == StatusLevel.green)
+		if (health == StatusLevel.green)
 		{
 			return Color.Green;
 		}
-		if (health2 != StatusLevel.yellow)
+		if (health != StatusLevel.yellow)
 		{
 			return Color.Red;
 		}

@@ -65,7 +65,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         mProcessRunner.AddFinishedHandler(new ProcessRunner.StepHandler(OnRunFinished));
         mProcessRunner.AddCancelledHandler(new ProcessRunner.StepHandler(OnRunCancelled));
 
-        int num = 0;
+        int driveCount = 0;
         string firstDrive = string.Empty;
 
         mCheckedDrives = new Dictionary<string, bool>();
@@ -93,7 +93,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
             // Add throws on a duplicate key, and this line is outside the try block.
             mCheckedDrives.Add(driveName, false);
 
-            if (num == 0) {
+            if (driveCount == 0) {
                 firstDrive = driveName;
             }
 
@@ -125,7 +125,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
             driveLetterExportButton.ItemClick += driveDetailsButton_ItemClick;
 
             mExportDriveButtonList.Add(driveLetterExportButton);
-            num++;
+            driveCount++;
         }
 
         mLastDrive = firstDrive;
@@ -136,7 +136,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         mAppMenu.ItemLinks.AddRange(mDriveButtonList.ToArray());
         mDetailGroup.ItemLinks.AddRange(mExportDriveButtonList.ToArray());
 
-        if (num <= 0) {
+        if (driveCount <= 0) {
             Environment.Exit(0);
         }
 
@@ -177,7 +177,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         }
 
         // Up to three attempts; the exception from the third failed attempt is rethrown.
-        for (int f = 0; f < 3; f++) {
+        for (int attempt = 0; attempt < 3; attempt++) {
             try {
                 bool installed = RegistryLauncher.IsComponentTwoInstalled();
 
@@ -201,7 +201,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
 
                 mHealthBanner.Image = GetHealthBannerImage();
             } catch (Exception) {
-                if (f == 2)
+                if (attempt == 2)
                     throw;
                 continue;
             }
@@ -417,9 +417,9 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
                 DateTime time = setting.DateValue.Value;
                 TimeSpan elapsed = DateTime.Now - time;
 
-                // If the warning was shown within GetRetryCount days, the exit code is forced to
+                // If the warning was shown within GetWarningQuietDays days, the exit code is forced to
                 // 0. The plain results dialog then appears instead of the notice prompt.
-                if (elapsed.TotalDays <= AppDefaults.GetRetryCount()) {
+                if (elapsed.TotalDays <= AppDefaults.GetWarningQuietDays()) {
                     mProcessRunner.SetExitCode(0);
                     log.Debug("Warning recently shown for disk " + args.GetCommandLine());
                     log.Debug(mProcessRunner.GetOutputLines());
@@ -534,10 +534,10 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         }
 
         if (!mCancelled) {
-            // With a null category the previous text stays, but the rank is still stored.
-            if (pInfo.GetCategory() != null)
-                ShowProgressMessage(pInfo.GetCategory(), pInfo.GetRank());
-            mProgressPercent = pInfo.GetRank();
+            // With a null step the previous text stays, but the progress is still stored.
+            if (pInfo.GetStep() != null)
+                ShowProgressMessage(pInfo.GetStep(), pInfo.GetProgress());
+            mProgressPercent = pInfo.GetProgress();
             // Enabling an already running timer does not restart it. The tick disables the timer,
             // so the chart redraws at most once per 2500 ms.
             mProgressTimer.Enabled = true;
@@ -593,7 +593,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     private void UpdateSpaceChart(string pDriveLetter) {
         // Up to three attempts; the third failure is rethrown. If the DriveInfo cannot be created,
         // the loop breaks and the chart keeps its previous data.
-        for (int f = 0; f < 3; f++) {
+        for (int attempt = 0; attempt < 3; attempt++) {
             try {
                 DriveInfo drive;
                 try {
@@ -630,7 +630,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
 
                 mDriveStatusPanel.LoadSettings(mSettings);
             } catch (Exception) {
-                if (f == 2)
+                if (attempt == 2)
                     throw;
                 continue;
             }
@@ -650,11 +650,11 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     }
 
     private void mUpdateBarItem_ItemClick(object sender, ItemClickEventArgs e) {
-        for (int f = 0; f < 3; f++) {
+        for (int attempt = 0; attempt < 3; attempt++) {
             try {
                 CheckForUpdates(mTrans, mSettings);
             } catch (Exception) {
-                if (f == 2)
+                if (attempt == 2)
                     throw;
                 continue;
             }
@@ -740,14 +740,14 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     }
 
     private void progressTimer_Tick(object sender, EventArgs e) {
-        for (int f = 0; f < 3; f++) {
+        for (int attempt = 0; attempt < 3; attempt++) {
             try {
                 // The timer disables itself first, so each enable from OnProgressChanged yields
                 // one redraw.
                 mProgressTimer.Enabled = false;
                 mRangeBarChartPanel.BuildSlotsByPercent(mProgressPercent);
             } catch (Exception) {
-                if (f == 2)
+                if (attempt == 2)
                     throw;
                 continue;
             }
@@ -784,7 +784,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
     public static void CheckForUpdates(AbFlexTrans.LanguageInfo pTrans, SettingsKeeper pSettings) {
         // The splash is closed before the modal update dialog is shown.
         SplashForm.BeginClose();
-        var updateCheck = new ManualUpdateCheck(AppDefaults.GetSettingsPrefix(), AppDefaults.GetThreshold(), UpdateLicenseType, pTrans, pSettings);
+        var updateCheck = new ManualUpdateCheck(AppDefaults.GetSettingsPrefix(), AppDefaults.GetAppVersion(), UpdateLicenseType, pTrans, pSettings);
         var updateForm = new GuiBasedUpdateCheck(updateCheck, pTrans);
         updateForm.ShowDialog();
     }

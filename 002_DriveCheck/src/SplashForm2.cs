@@ -15,15 +15,15 @@ public sealed class SplashForm2 : DevExpress.XtraEditors.XtraForm
 	private static AbFlexTrans.LanguageInfo m_CurrentLanguage = null;
 	private System.ComponentModel.IContainer components;
 
-    private SplashForm2(MaintenanceTask t)
+    private SplashForm2(MaintenanceTask task)
 	{
 		//
 		// Required for Windows Form Designer support
 		//
 		InitializeComponent();
         this.defaultLookAndFeel.LookAndFeel.SkinName = SkinColors.GetSkinName();
-        the_pic_text.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525890) + t + StringTable.GetString(-14527473));
-        the_text.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525890) + t);
+        the_pic_text.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525890) + task + StringTable.GetString(-14527473));
+        the_text.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525890) + task);
 		
 		this.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525939));
         the_text_2.Text = m_CurrentLanguage.GetEntry(AppDefaults.GetSettingsPrefix() + StringTable.GetString(-14525721));
@@ -111,9 +111,9 @@ public sealed class SplashForm2 : DevExpress.XtraEditors.XtraForm
 
 	public static void CloseAfterDelay(object sender, EventArgs e)
 	{
-        // Event-handler shape so it can be wired to an event; closes once the reminder interval
+        // Event-handler shape so it can be wired to an event; closes once the splash minimum time
         // has passed since ShowSplash.
-        CloseSplash(AppDefaults.GetReminderInterval());
+        CloseSplash(AppDefaults.GetSplashMinimumTime());
 	}
 
     private void OnTick(object sender, EventArgs e)
@@ -180,7 +180,7 @@ public sealed class SplashForm2 : DevExpress.XtraEditors.XtraForm
         // the_pic
         // 
         this.the_pic.BackColor = System.Drawing.Color.Transparent;
-        this.the_pic.Image = ((System.Drawing.Image)(Images.sd()));
+        this.the_pic.Image = Images.sd();
         this.the_pic.Location = new System.Drawing.Point(48, 29);
         this.the_pic.Name = StringTable.GetString(-14520283);
         this.the_pic.Size = new System.Drawing.Size(52, 65);

@@ -150,7 +150,7 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
     public void ExitCodeMinusOneEnablesTheWindowWithoutADialog()
     {
         object runner = Field("mProcessRunner");
-        var minusOne = new StatusChangedHandler(info => { if (info.GetRank() == 100) Runner.GetMethod("SetExitCode").Invoke(runner, new object[] { (short)-1 }); });
+        var minusOne = new StatusChangedHandler(info => { if (info.GetProgress() == 100) Runner.GetMethod("SetExitCode").Invoke(runner, new object[] { (short)-1 }); });
         Runner.GetMethod("AddProgressHandler").Invoke(runner, new object[] { minusOne });
         try
         {
@@ -166,7 +166,7 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
     {
         object runner = Activator.CreateInstance(Runner);
         var done = new ManualResetEventSlim();
-        Runner.GetMethod("AddProgressHandler").Invoke(runner, new object[] { new StatusChangedHandler(info => { lock (progress) progress.Add(info.GetRank()); }) });
+        Runner.GetMethod("AddProgressHandler").Invoke(runner, new object[] { new StatusChangedHandler(info => { lock (progress) progress.Add(info.GetProgress()); }) });
         Runner.GetMethod("AddFinishedHandler").Invoke(runner, new object[] { Delegate.CreateDelegate(Runner.GetNestedType("StepHandler"), done, "Set") });
         Runner.GetMethod("Start").Invoke(runner, new object[] { new CommandArgs(folder, false) });
         Assert.True(done.Wait(60000));
@@ -273,7 +273,7 @@ public class CheckDriveTests : IClassFixture<CheckDriveTests.Drives>
     {
         var settings = new SettingsKeeper(ManagerType.XmlFile, "CheckDriveTest" + Guid.NewGuid().ToString("N"));
         string[] lines = { "1 -14519534 (12) -14519526 first", "2 -14519534 (34) -14519526 second" };
-        typeof(UpdateNoticeForm).GetMethod("NotContainThisSpoolerEnSrv", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NewNotice(settings, lines), new object[] { null, EventArgs.Empty });
+        typeof(UpdateNoticeForm).GetMethod("AskLater_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(NewNotice(settings, lines), new object[] { null, EventArgs.Empty });
         UpdateNoticeForm again = NewNotice(settings, lines);
         again.Shown += (sender, e) => again.Close();
         Assert.Equal(DialogResult.No, again.ShowPrompt(null));
