@@ -12,21 +12,21 @@ namespace AbUpdateBugReporter
     {
         static readonly ILog log = LogManager.GetLogger(typeof(UpdateBugReporter));
         static string prefix;
-        static float threshold;
+        static float version;
         static LicenseTypeEnum licenseType;
         static LanguageInfo language;
 
-        public static void InitBugReportManager(string pPrefix, float pThreshold, LicenseTypeEnum pLicenseType, LanguageInfo pLanguage, SettingsKeeper pSettings)
+        public static void InitBugReportManager(string pPrefix, float pVersion, LicenseTypeEnum pLicenseType, LanguageInfo pLanguage, SettingsKeeper pSettings)
         {
             prefix = pPrefix;
-            threshold = pThreshold;
+            version = pVersion;
             licenseType = pLicenseType;
             language = pLanguage;
         }
 
         public static void ReportBug(Exception e)
         {
-            log.Error("Bug report (product " + prefix + ", version threshold " + threshold + ", licence " + licenseType
+            log.Error("Bug report (product " + prefix + ", version " + version + ", licence " + licenseType
                 + ", language " + (language == null ? "" : language.LanguageName) + ")", e);
         }
     }
