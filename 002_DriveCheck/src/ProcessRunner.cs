@@ -41,7 +41,6 @@ internal sealed class ProcessRunner
 	{
 		progress = 0;
 		outputLines = new System.Collections.Generic.List<String>();
-		return;
 	}
 
 
@@ -51,7 +50,6 @@ internal sealed class ProcessRunner
 	public void AddProgressHandler(StatusChangedHandler handler)
 	{
 		progressHandler += handler;
-		return;
 	}
 
 
@@ -61,7 +59,6 @@ internal sealed class ProcessRunner
 	public void RemoveProgressHandler(StatusChangedHandler handler)
 	{
 		progressHandler -= handler;
-		return;
 	}
 
 
@@ -69,7 +66,6 @@ internal sealed class ProcessRunner
 	public void AddFinishedHandler(StepHandler handler)
 	{
 		finishedHandler += handler;
-		return;
 	}
 
 
@@ -77,7 +73,6 @@ internal sealed class ProcessRunner
 	public void RemoveFinishedHandler(StepHandler handler)
 	{
 		finishedHandler -= handler;
-		return;
 	}
 
 
@@ -85,7 +80,6 @@ internal sealed class ProcessRunner
 	public void AddCancelledHandler(StepHandler handler)
 	{
 		cancelledHandler += handler;
-		return;
 	}
 
 
@@ -93,7 +87,6 @@ internal sealed class ProcessRunner
 	public void RemoveCancelledHandler(StepHandler handler)
 	{
 		cancelledHandler -= handler;
-		return;
 	}
 
 
@@ -194,7 +187,6 @@ internal sealed class ProcessRunner
 			proc.StandardInput.WriteLine("pause");
 			commandSent = true;
 		}
-		return;
 	}
 
 
@@ -241,7 +233,6 @@ internal sealed class ProcessRunner
 				}
 			}
 		}
-		return;
 	}
 
 
@@ -260,7 +251,6 @@ internal sealed class ProcessRunner
 		{
 			cancelledHandler();
 		}
-		return;
 	}
 
 
@@ -274,7 +264,6 @@ internal sealed class ProcessRunner
 		outputLines.Clear();
 		commandSent = false;
 		runArgs = null;
-		return;
 	}
 
 
