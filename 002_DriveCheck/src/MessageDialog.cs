@@ -22,11 +22,11 @@ public sealed class MessageDialog : XtraForm
 
 	private LabelControl labelTitle;
 
-	private LabelControl pI;
+	private LabelControl labelMessage;
 
-	private System.Windows.Forms.Panel svcP;
+	private System.Windows.Forms.Panel panelHeader;
 
-	private CheckEdit svcC;
+	private CheckEdit checkInstallService;
 
 	public MessageDialog(LanguageInfo li, String progName, bool preInstall)
 	{
@@ -35,16 +35,15 @@ public sealed class MessageDialog : XtraForm
 		Text = li.GetEntry("2bd59bf6-0f6c-4c3e-ab3e-98cb0e371b6e");
 		if (preInstall)
 		{
-			pI.Text = li.GetEntry("4e43526d-9ee4-4e01-9a7f-6916172623fd");
+			labelMessage.Text = li.GetEntry("4e43526d-9ee4-4e01-9a7f-6916172623fd");
 		}
 		else
 		{
-			pI.Text = li.GetEntry("ede367bb-74bc-4867-bc66-4ec5c1d78825");
+			labelMessage.Text = li.GetEntry("ede367bb-74bc-4867-bc66-4ec5c1d78825");
 		}
-		svcC.Visible = false;
+		checkInstallService.Visible = false;
 		// disable the CheckBox for svc installation
-		svcC.Checked = false;
-		return;
+		checkInstallService.Checked = false;
 	}
 
 
@@ -56,16 +55,16 @@ public sealed class MessageDialog : XtraForm
 	{
 		panel1 = new PanelControl();
 		pictureLogo = new System.Windows.Forms.PictureBox();
-		pI = new LabelControl();
+		labelMessage = new LabelControl();
 		labelTitle = new LabelControl();
-		svcP = new System.Windows.Forms.Panel();
+		panelHeader = new System.Windows.Forms.Panel();
 		btnOk = new SimpleButton();
-		svcC = new CheckEdit();
+		checkInstallService = new CheckEdit();
 		((System.ComponentModel.ISupportInitialize) (panel1)).BeginInit();
 		panel1.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize) (pictureLogo)).BeginInit();
-		svcP.SuspendLayout();
-		((System.ComponentModel.ISupportInitialize) (svcC.Properties)).BeginInit();
+		panelHeader.SuspendLayout();
+		((System.ComponentModel.ISupportInitialize) (checkInstallService.Properties)).BeginInit();
 		SuspendLayout();
 		// 
 		// panel1
@@ -88,14 +87,14 @@ public sealed class MessageDialog : XtraForm
 		// 
 		// pI
 		// 
-		pI.Appearance.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
-		pI.Appearance.Options.UseFont = true;
-		pI.AutoSizeMode = LabelAutoSizeMode.Vertical;
-		pI.Location = new System.Drawing.Point(24, 54);
-		pI.Name = "pI";
-		pI.Size = new System.Drawing.Size(420, 28);
-		pI.TabIndex = 7;
-		pI.Text = "";
+		labelMessage.Appearance.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
+		labelMessage.Appearance.Options.UseFont = true;
+		labelMessage.AutoSizeMode = LabelAutoSizeMode.Vertical;
+		labelMessage.Location = new System.Drawing.Point(24, 54);
+		labelMessage.Name = "pI";
+		labelMessage.Size = new System.Drawing.Size(420, 28);
+		labelMessage.TabIndex = 7;
+		labelMessage.Text = "";
 		// 
 		// text
 		// 
@@ -109,13 +108,13 @@ public sealed class MessageDialog : XtraForm
 		// 
 		// panel2
 		// 
-		svcP.BackColor = System.Drawing.Color.White;
-		svcP.Controls.Add(pI);
-		svcP.Controls.Add(labelTitle);
-		svcP.Location = new System.Drawing.Point(121, 0);
-		svcP.Name = "panel2";
-		svcP.Size = new System.Drawing.Size(457, 120);
-		svcP.TabIndex = 8;
+		panelHeader.BackColor = System.Drawing.Color.White;
+		panelHeader.Controls.Add(labelMessage);
+		panelHeader.Controls.Add(labelTitle);
+		panelHeader.Location = new System.Drawing.Point(121, 0);
+		panelHeader.Name = "panel2";
+		panelHeader.Size = new System.Drawing.Size(457, 120);
+		panelHeader.TabIndex = 8;
 		// 
 		// btnOk
 		// 
@@ -128,22 +127,22 @@ public sealed class MessageDialog : XtraForm
 		// 
 		// svcC
 		// 
-		svcC.EditValue = true;
-		svcC.Location = new System.Drawing.Point(12, 131);
-		svcC.Name = "svcC";
-		svcC.Properties.Caption = "Install Service";
-		svcC.Size = new System.Drawing.Size(146, 18);
-		svcC.TabIndex = 9;
+		checkInstallService.EditValue = true;
+		checkInstallService.Location = new System.Drawing.Point(12, 131);
+		checkInstallService.Name = "svcC";
+		checkInstallService.Properties.Caption = "Install Service";
+		checkInstallService.Size = new System.Drawing.Size(146, 18);
+		checkInstallService.TabIndex = 9;
 		// 
 		// installDlg
 		// 
 		AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 		AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		ClientSize = new System.Drawing.Size(577, 155);
-		Controls.Add(svcC);
+		Controls.Add(checkInstallService);
 		Controls.Add(btnOk);
 		Controls.Add(panel1);
-		Controls.Add(svcP);
+		Controls.Add(panelHeader);
 		FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 		MaximizeBox = false;
 		MinimizeBox = false;
@@ -154,11 +153,10 @@ public sealed class MessageDialog : XtraForm
 		((System.ComponentModel.ISupportInitialize) (panel1)).EndInit();
 		panel1.ResumeLayout(false);
 		((System.ComponentModel.ISupportInitialize) (pictureLogo)).EndInit();
-		svcP.ResumeLayout(false);
-		svcP.PerformLayout();
-		((System.ComponentModel.ISupportInitialize) (svcC.Properties)).EndInit();
+		panelHeader.ResumeLayout(false);
+		panelHeader.PerformLayout();
+		((System.ComponentModel.ISupportInitialize) (checkInstallService.Properties)).EndInit();
 		ResumeLayout(false);
-		return;
 	}
 
 
@@ -175,6 +173,5 @@ public sealed class MessageDialog : XtraForm
 			}
 		}
 		base.Dispose(disposing);
-		return;
 	}
 }
