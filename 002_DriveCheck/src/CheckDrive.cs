@@ -47,7 +47,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	private Hashtable SeriePointHash = new Hashtable();
 	private Hashtable updateHash = new Hashtable();
 
-	readonly object ThreadLock1 = new object();
+	readonly object ThreadLock = new object();
 
 	public RangeBarChartPanel()
 	{
@@ -111,7 +111,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 		{
 			// Marks are only staged here, and the chart changes at the next FlushChanges. A later
 			// mark for the same block overwrites the pending status.
-			lock(ThreadLock1){
+			lock(ThreadLock){
 				chartPoint = new ChartPoint(blockStatus, ((ChartPoint)SeriePointHash[blockNo]).point);
 				if (updateHash.ContainsKey(blockNo))
 				{
@@ -148,7 +148,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 			// A block past the 28 × rankCount grid has no point, and its extent is skipped.
 			if (chartPoint != null && chartPoint.series != blockStatus)
 			{
-				lock (ThreadLock1)
+				lock (ThreadLock)
 				{
 					if (updateHash.ContainsKey(blockNo))
 					{
@@ -174,7 +174,7 @@ public sealed class RangeBarChartPanel : System.Windows.Forms.UserControl
 	public void FlushChanges()
 	{
 		ChartPoint chartPoint;
-		lock (ThreadLock1)
+		lock (ThreadLock)
 		{
 			// The whole flush holds the lock, so a mark made meanwhile waits and lands in the next
 			// batch.

@@ -26,7 +26,7 @@ partial class UpdateNoticeForm {
 	private DevExpress.XtraEditors.LabelControl _comments;
 	private DevExpress.XtraEditors.LabelControl _subject;
 	private System.Windows.Forms.Panel _mainPanel;
-	private System.Windows.Forms.PictureBox _abLogo58;
+	private System.Windows.Forms.PictureBox _abLogo;
 	private System.Windows.Forms.ListBox FilesListBox;
 	private Vista_Api.CommandLink _btnCancel;
 	private Vista_Api.CommandLink _btnUpdateLatestFiles;
@@ -44,14 +44,14 @@ partial class UpdateNoticeForm {
 		this._subject = new DevExpress.XtraEditors.LabelControl();
 		this._mainPanel = new System.Windows.Forms.Panel();
 		this.FilesListBox = new System.Windows.Forms.ListBox();
-		this._abLogo58 = new System.Windows.Forms.PictureBox();
+		this._abLogo = new System.Windows.Forms.PictureBox();
 		this._btnExpand = new Vista_Api.CommandLink();
 		this._btnUpdateLatestFiles = new Vista_Api.CommandLink();
 		this._btnAskLater = new Vista_Api.CommandLink();
 		this._btnCancel = new Vista_Api.CommandLink();
 		this._groupControlDriverBlockList = new DevExpress.XtraEditors.GroupControl();
 		this._mainPanel.SuspendLayout();
-		((System.ComponentModel.ISupportInitialize)(this._abLogo58)).BeginInit();
+		((System.ComponentModel.ISupportInitialize)(this._abLogo)).BeginInit();
 		((System.ComponentModel.ISupportInitialize)(this._groupControlDriverBlockList)).BeginInit();
 		this._groupControlDriverBlockList.SuspendLayout();
 		this.SuspendLayout();
@@ -89,7 +89,7 @@ partial class UpdateNoticeForm {
 		this._mainPanel.Controls.Add(this._btnUpdateLatestFiles);
 		this._mainPanel.Controls.Add(this._btnAskLater);
 		this._mainPanel.Controls.Add(this._btnCancel);
-		this._mainPanel.Controls.Add(this._abLogo58);
+		this._mainPanel.Controls.Add(this._abLogo);
 		this._mainPanel.Controls.Add(this._comments);
 		this._mainPanel.Controls.Add(this._subject);
 		this._mainPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -109,16 +109,16 @@ partial class UpdateNoticeForm {
 		this.FilesListBox.Size = new System.Drawing.Size(776, 132);
 		this.FilesListBox.TabIndex = 9;
 		// 
-		// _abLogo58
+		// _abLogo
 		// 
-		this._abLogo58.BackColor = System.Drawing.Color.Transparent;
-		this._abLogo58.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString(-14520243))));
-		this._abLogo58.Location = new System.Drawing.Point(15, 38);
-		this._abLogo58.Name = StringTable.GetString(-14520283);
-		this._abLogo58.Size = new System.Drawing.Size(256, 340);
-		this._abLogo58.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-		this._abLogo58.TabIndex = 8;
-		this._abLogo58.TabStop = false;
+		this._abLogo.BackColor = System.Drawing.Color.Transparent;
+		this._abLogo.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString(-14520243))));
+		this._abLogo.Location = new System.Drawing.Point(15, 38);
+		this._abLogo.Name = StringTable.GetString(-14520283);
+		this._abLogo.Size = new System.Drawing.Size(256, 340);
+		this._abLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+		this._abLogo.TabIndex = 8;
+		this._abLogo.TabStop = false;
 		// 
 		// _btnExpand
 		// 
@@ -209,7 +209,7 @@ partial class UpdateNoticeForm {
 		this.Text = StringTable.GetString(-14518659);
 		this._mainPanel.ResumeLayout(false);
 		this._mainPanel.PerformLayout();
-		((System.ComponentModel.ISupportInitialize)(this._abLogo58)).EndInit();
+		((System.ComponentModel.ISupportInitialize)(this._abLogo)).EndInit();
 		((System.ComponentModel.ISupportInitialize)(this._groupControlDriverBlockList)).EndInit();
 		this._groupControlDriverBlockList.ResumeLayout(false);
 		this.ResumeLayout(false);
