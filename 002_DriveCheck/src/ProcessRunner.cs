@@ -156,7 +156,6 @@ internal sealed class ProcessRunner
 				ParseProgress(str);
 				progressHandler(new LabelInfo(str, currentStep, progress));
 			}
-			return;
 		};
 		proc.Exited += (sender, e) =>
 		{
@@ -171,7 +170,6 @@ internal sealed class ProcessRunner
 			progress = 100;
 			progressHandler(new LabelInfo(String.Empty, String.Empty, progress));
 			finishedHandler();
-			return;
 		};
 		// start the process
 		proc.Start();
