@@ -735,18 +735,18 @@ public sealed class TimedEntry
 	{
 	}
 
-	public string GetLabel()
+	public string GetPath()
 	{
 		// Detail is null after the parameterless constructor, so these getters need it set first.
 		return Detail.path;
 	}
 
-	public long GetTicks()
+	public long GetLength()
 	{
 		return Detail.length;
 	}
 
-	public string GetOwner()
+	public string GetChecksum()
 	{
 		return Detail.checksum;
 	}

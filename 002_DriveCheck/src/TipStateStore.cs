@@ -8,7 +8,7 @@ using DriveCheck.Tips;
 
 /// <summary>
 /// Keeps tip state per drive entry in a file under local application data. A record matches a
-/// FileEntry when label, owner and ticks equal its path, checksum and length.
+/// FileEntry when its path, checksum and length are equal.
 /// </summary>
 public sealed class TipStateStore
 {
@@ -81,8 +81,8 @@ public sealed class TipStateStore
     TimedEntry record = null;
     foreach( TimedEntry obj in saveObject.driveSaveObjects )
     {
-      if( obj.GetLabel() == drive.path && obj.GetOwner() == drive.checksum &&
-        obj.GetTicks() == drive.length )
+      if( obj.GetPath() == drive.path && obj.GetChecksum() == drive.checksum &&
+        obj.GetLength() == drive.length )
       {
         record = obj;
         break;
@@ -104,7 +104,7 @@ public sealed class TipStateStore
 
     foreach( TimedEntry obj in saveObject.driveSaveObjects )
     {
-      if( obj.GetLabel() == drive.path && obj.GetOwner() == drive.checksum && obj.GetTicks() == drive.length )
+      if( obj.GetPath() == drive.path && obj.GetChecksum() == drive.checksum && obj.GetLength() == drive.length )
         return obj;
     }
     return null;
@@ -137,9 +137,9 @@ public sealed class TipStateStore
         // one bad record replaces the whole loaded list with an empty one.
         foreach( TimedEntry drive in objectToTest.driveSaveObjects )
         {
-          drive.GetLabel();
-          drive.GetOwner();
-          drive.GetTicks();
+          drive.GetPath();
+          drive.GetChecksum();
+          drive.GetLength();
         }
 
         saveObject = objectToTest;
