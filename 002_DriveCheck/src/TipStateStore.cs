@@ -79,12 +79,12 @@ public sealed class TipStateStore
       return true;
 
     TimedEntry record = null;
-    foreach( TimedEntry obj in saveObject.driveSaveObjects )
+    foreach( TimedEntry entry in saveObject.driveSaveObjects )
     {
-      if( obj.GetPath() == drive.path && obj.GetChecksum() == drive.checksum &&
-        obj.GetLength() == drive.length )
+      if( entry.GetPath() == drive.path && entry.GetChecksum() == drive.checksum &&
+        entry.GetLength() == drive.length )
       {
-        record = obj;
+        record = entry;
         break;
       }
     }
@@ -102,10 +102,10 @@ public sealed class TipStateStore
     if( saveObject.driveSaveObjects == null )
       return null;
 
-    foreach( TimedEntry obj in saveObject.driveSaveObjects )
+    foreach( TimedEntry entry in saveObject.driveSaveObjects )
     {
-      if( obj.GetPath() == drive.path && obj.GetChecksum() == drive.checksum && obj.GetLength() == drive.length )
-        return obj;
+      if( entry.GetPath() == drive.path && entry.GetChecksum() == drive.checksum && entry.GetLength() == drive.length )
+        return entry;
     }
     return null;
   }
