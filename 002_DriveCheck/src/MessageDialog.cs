@@ -28,12 +28,12 @@ public sealed class MessageDialog : XtraForm
 
 	private CheckEdit checkInstallService;
 
-	public MessageDialog(LanguageInfo li, String progName, bool preInstall)
+	public MessageDialog(LanguageInfo li, String driveName, bool corrected)
 	{
 		InitializeComponent();
-		labelTitle.Text = li.GetEntry("2d251d6e-29af-4176-827f-952d46f804c1", progName);
+		labelTitle.Text = li.GetEntry("2d251d6e-29af-4176-827f-952d46f804c1", driveName);
 		Text = li.GetEntry("2bd59bf6-0f6c-4c3e-ab3e-98cb0e371b6e");
-		if (preInstall)
+		if (corrected)
 		{
 			labelMessage.Text = li.GetEntry("4e43526d-9ee4-4e01-9a7f-6916172623fd");
 		}
