@@ -63,7 +63,7 @@ partial class MainForm {
         this.mHealthLaunchButton = new DevExpress.XtraEditors.SimpleButton();
         this.mHealthStatusLabel = new DevExpress.XtraEditors.LabelControl();
         this.mHealthDescLabel = new DevExpress.XtraEditors.LabelControl();
-        this.mDiskCapacityLabel = new DevExpress.XtraEditors.LabelControl();
+        this.mHealthTitleLabel = new DevExpress.XtraEditors.LabelControl();
         this.diskHealthPictureBox = new StatusLightControl();
         this.mLogo = new System.Windows.Forms.PictureBox();
         this.mPanelDetails = new DevExpress.XtraEditors.PanelControl();
@@ -73,9 +73,9 @@ partial class MainForm {
         this.xtraScrollableControl4 = new DevExpress.XtraEditors.XtraScrollableControl();
         this.mDynamicRangeLabel = new DevExpress.XtraEditors.LabelControl();
         this.mNumberDisksLabel = new DevExpress.XtraEditors.LabelControl();
-        this.mDiskModelLabel = new DevExpress.XtraEditors.LabelControl();
-        this.mDriveErrorLabel = new DevExpress.XtraEditors.LabelControl();
-        this.driveHealthPictureBox = new StatusLightControl();
+        this.mReminderStatusLabel = new DevExpress.XtraEditors.LabelControl();
+        this.mReminderDescLabel = new DevExpress.XtraEditors.LabelControl();
+        this.reminderPictureBox = new StatusLightControl();
         this.mReminderLogo = new System.Windows.Forms.PictureBox();
         this.mReminderTitleLabel = new DevExpress.XtraEditors.LabelControl();
         this.mCancelButton = new DevExpress.XtraEditors.SimpleButton();
@@ -450,7 +450,7 @@ partial class MainForm {
         this.groupControl1.Controls.Add(this.mHealthLaunchButton);
         this.groupControl1.Controls.Add(this.mHealthStatusLabel);
         this.groupControl1.Controls.Add(this.mHealthDescLabel);
-        this.groupControl1.Controls.Add(this.mDiskCapacityLabel);
+        this.groupControl1.Controls.Add(this.mHealthTitleLabel);
         this.groupControl1.Controls.Add(this.diskHealthPictureBox);
         this.groupControl1.Controls.Add(this.mLogo);
         this.groupControl1.Location = new System.Drawing.Point(11, 193);
@@ -535,13 +535,13 @@ partial class MainForm {
         // 
         // mDiskCapacityLabel
         // 
-        this.mDiskCapacityLabel.Appearance.Font = new System.Drawing.Font("Tahoma", 14.25F);
-        this.mDiskCapacityLabel.Appearance.Options.UseFont = true;
-        this.mDiskCapacityLabel.Location = new System.Drawing.Point(76, 46);
-        this.mDiskCapacityLabel.Name = "mDiskCapacityLabel";
-        this.mDiskCapacityLabel.Size = new System.Drawing.Size(72, 23);
-        this.mDiskCapacityLabel.TabIndex = 2;
-        this.mDiskCapacityLabel.Text = "30.3 GB";
+        this.mHealthTitleLabel.Appearance.Font = new System.Drawing.Font("Tahoma", 14.25F);
+        this.mHealthTitleLabel.Appearance.Options.UseFont = true;
+        this.mHealthTitleLabel.Location = new System.Drawing.Point(76, 46);
+        this.mHealthTitleLabel.Name = "mDiskCapacityLabel";
+        this.mHealthTitleLabel.Size = new System.Drawing.Size(72, 23);
+        this.mHealthTitleLabel.TabIndex = 2;
+        this.mHealthTitleLabel.Text = "30.3 GB";
         // 
         // diskHealthPictureBox
         // 
@@ -610,11 +610,11 @@ partial class MainForm {
         // 
         this.groupControl2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
-        this.groupControl2.Controls.Add(this.mDriveErrorLabel);
+        this.groupControl2.Controls.Add(this.mReminderDescLabel);
         this.groupControl2.Controls.Add(this.xtraScrollableControl4);
         this.groupControl2.Controls.Add(this.mNumberDisksLabel);
-        this.groupControl2.Controls.Add(this.mDiskModelLabel);
-        this.groupControl2.Controls.Add(this.driveHealthPictureBox);
+        this.groupControl2.Controls.Add(this.mReminderStatusLabel);
+        this.groupControl2.Controls.Add(this.reminderPictureBox);
         this.groupControl2.Controls.Add(this.mReminderLogo);
         this.groupControl2.Controls.Add(this.mReminderTitleLabel);
         this.groupControl2.Location = new System.Drawing.Point(11, 32);
@@ -653,30 +653,30 @@ partial class MainForm {
         // 
         // mDiskModelLabel
         // 
-        this.mDiskModelLabel.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
-        this.mDiskModelLabel.Appearance.Options.UseFont = true;
-        this.mDiskModelLabel.Location = new System.Drawing.Point(535, 33);
-        this.mDiskModelLabel.Name = "mDiskModelLabel";
-        this.mDiskModelLabel.Size = new System.Drawing.Size(75, 13);
-        this.mDiskModelLabel.TabIndex = 8;
-        this.mDiskModelLabel.Text = "labelControl1";
+        this.mReminderStatusLabel.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
+        this.mReminderStatusLabel.Appearance.Options.UseFont = true;
+        this.mReminderStatusLabel.Location = new System.Drawing.Point(535, 33);
+        this.mReminderStatusLabel.Name = "mDiskModelLabel";
+        this.mReminderStatusLabel.Size = new System.Drawing.Size(75, 13);
+        this.mReminderStatusLabel.TabIndex = 8;
+        this.mReminderStatusLabel.Text = "labelControl1";
         // 
         // mDriveErrorLabel
         // 
-        this.mDriveErrorLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-        this.mDriveErrorLabel.Location = new System.Drawing.Point(535, 52);
-        this.mDriveErrorLabel.Name = "mDriveErrorLabel";
-        this.mDriveErrorLabel.Size = new System.Drawing.Size(212, 13);
-        this.mDriveErrorLabel.TabIndex = 7;
-        this.mDriveErrorLabel.Text = "labelControl2";
+        this.mReminderDescLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+        this.mReminderDescLabel.Location = new System.Drawing.Point(535, 52);
+        this.mReminderDescLabel.Name = "mDriveErrorLabel";
+        this.mReminderDescLabel.Size = new System.Drawing.Size(212, 13);
+        this.mReminderDescLabel.TabIndex = 7;
+        this.mReminderDescLabel.Text = "labelControl2";
         // 
         // driveHealthPictureBox
         // 
-        this.driveHealthPictureBox.Location = new System.Drawing.Point(461, 31);
-        this.driveHealthPictureBox.Name = "driveHealthPictureBox";
-        this.driveHealthPictureBox.Size = new System.Drawing.Size(71, 41);
-        this.driveHealthPictureBox.TabIndex = 3;
-        this.driveHealthPictureBox.SetStatus(StatusLevel.red);
+        this.reminderPictureBox.Location = new System.Drawing.Point(461, 31);
+        this.reminderPictureBox.Name = "driveHealthPictureBox";
+        this.reminderPictureBox.Size = new System.Drawing.Size(71, 41);
+        this.reminderPictureBox.TabIndex = 3;
+        this.reminderPictureBox.SetStatus(StatusLevel.red);
         // 
         // mReminderLogo
         // 
@@ -1283,8 +1283,8 @@ partial class MainForm {
     private DevExpress.XtraEditors.GroupControl groupControl1;
     private DevExpress.XtraEditors.GroupControl mTabCaptionGroupControl;
     private DevExpress.XtraEditors.LabelControl mDynamicRangeLabel;
-    private StatusLightControl driveHealthPictureBox;
-    private DevExpress.XtraEditors.LabelControl mDriveErrorLabel;
+    private StatusLightControl reminderPictureBox;
+    private DevExpress.XtraEditors.LabelControl mReminderDescLabel;
     private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
     private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;
     private DevExpress.XtraLayout.LayoutControlItem layoutControlItem3;
@@ -1292,7 +1292,7 @@ partial class MainForm {
     private StatusLightControl mTabWarningPictureBox;
     private System.Windows.Forms.PictureBox mLogo;
     private StatusLightControl diskHealthPictureBox;
-    private DevExpress.XtraEditors.LabelControl mDiskCapacityLabel;
+    private DevExpress.XtraEditors.LabelControl mHealthTitleLabel;
     private DevExpress.XtraEditors.LabelControl mDriveTitleLabel;
     private DevExpress.XtraEditors.LabelControl mHealthDescLabel;
     private DevExpress.XtraEditors.LabelControl mDriveDescLabel;
@@ -1301,7 +1301,7 @@ partial class MainForm {
     private DevExpress.XtraEditors.LabelControl mHealthStatusLabel;
     private DevExpress.XtraEditors.SimpleButton mDriveLaunchButton;
     private DevExpress.XtraEditors.SimpleButton mHealthLaunchButton;
-    private DevExpress.XtraEditors.LabelControl mDiskModelLabel;
+    private DevExpress.XtraEditors.LabelControl mReminderStatusLabel;
     private DevExpress.XtraEditors.LabelControl mTabCaptionLabel;
     private DevExpress.XtraEditors.LabelControl mSmartReportDesc;
     private System.Windows.Forms.PictureBox mHealthBanner;

@@ -230,10 +230,10 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         StatusLevel status = mDriveStatusPanel.RefreshReminderStatus();
 
         mDynamicRangeLabel.Text = mTrans.GetEntry("TID_DYNAMIC_RANGE");
-        mDiskModelLabel.Text = mTrans.GetEntry("TID_REMINDER_STATUS_" + status.ToString().ToLower());
-        mDiskModelLabel.ForeColor = DriveStatusPanel.GetStatusColor(status);
-        mDriveErrorLabel.Text = mTrans.GetEntry("TID_REMINDER_DESC_" + status.ToString().ToLower());
-        driveHealthPictureBox.SetStatus(status);
+        mReminderStatusLabel.Text = mTrans.GetEntry("TID_REMINDER_STATUS_" + status.ToString().ToLower());
+        mReminderStatusLabel.ForeColor = DriveStatusPanel.GetStatusColor(status);
+        mReminderDescLabel.Text = mTrans.GetEntry("TID_REMINDER_DESC_" + status.ToString().ToLower());
+        reminderPictureBox.SetStatus(status);
     }
 
     private void ApplyLanguage() {
@@ -245,7 +245,7 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
         mTabSmartReportDesc.Text = mTrans.GetEntry("TID_SMART_REPORT");
         mReminderTitleLabel.Text = mTrans.GetEntry("TID_REMINDER");
         mDriveTitleLabel.Text = mTrans.GetEntry("TID_DISK_MODEL");
-        mDiskCapacityLabel.Text = mTrans.GetEntry("TID_HEALTH");
+        mHealthTitleLabel.Text = mTrans.GetEntry("TID_HEALTH");
 
         mMainTabPage.Text = mTrans.GetEntry("TID_TAB_MAIN");
         mDisksTabPage.Text = mTrans.GetEntry("TID_TAB_DETAILS");
