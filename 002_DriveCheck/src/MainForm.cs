@@ -553,8 +553,8 @@ public sealed partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm {
 
         int index = 0;
         // Position in mCheckedDrives is taken as the index into mDriveButtonList.
-        foreach (var key in mCheckedDrives) {
-            if (key.Key == pDriveLetter) {
+        foreach (var drive in mCheckedDrives) {
+            if (drive.Key == pDriveLetter) {
                 mDriveButtonList[index].LargeImageIndex = 86;
                 mDriveButtonList[index].ImageIndex = 86;
             }
