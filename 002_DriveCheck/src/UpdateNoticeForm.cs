@@ -359,17 +359,17 @@ sealed public partial class UpdateNoticeForm : XtraForm {
             entriesToStore.Add(knownEntry);
         }
 
-        string line = string.Empty;
+        string storedValue = string.Empty;
 
         /// bereits bekannte Einträge aus den Einstellungen hinzufügen
         SettingEntry entry = _settingsKeeper.GetEntry(StringTable.GetString(-14519458));
 
         if (entry != null) {
-            line = entry.Value;
+            storedValue = entry.Value;
         }
 
 
-        string[] knownEntries = line.Split(new[] { StringTable.GetString(-14519971) }, 100, StringSplitOptions.None);
+        string[] knownEntries = storedValue.Split(new[] { StringTable.GetString(-14519971) }, 100, StringSplitOptions.None);
 
         foreach (string knownEntry in knownEntries) {
             // Stored entries are added only if non-empty and not yet present.
