@@ -41,7 +41,7 @@ public static class DiskInterop
 
         [DllImport("Kernel32.dll")]
         public static extern void RtlMoveMemory(
-            IntPtr destonation,
+            IntPtr destination,
             IntPtr source,
             int length);
 
