@@ -148,13 +148,13 @@ internal sealed class ProcessRunner
 		proc.StartInfo.StandardOutputEncoding = Encoding.GetEncoding(850);
 		proc.OutputDataReceived += (sender, e) =>
 		{
-			String str = CodePageConverter.ConvertFromOemCodePage(e.Data);
+			String line = CodePageConverter.ConvertFromOemCodePage(e.Data);
 			lock (syncRoot)
 			{
 				// add the line
-				outputLines.Add(str);
-				ParseProgress(str);
-				progressHandler(new LabelInfo(str, currentStep, progress));
+				outputLines.Add(line);
+				ParseProgress(line);
+				progressHandler(new LabelInfo(line, currentStep, progress));
 			}
 		};
 		proc.Exited += (sender, e) =>
