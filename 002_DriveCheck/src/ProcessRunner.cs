@@ -148,15 +148,14 @@ internal sealed class ProcessRunner
 		proc.StartInfo.StandardOutputEncoding = Encoding.GetEncoding(850);
 		proc.OutputDataReceived += (sender, e) =>
 		{
-			String str = CodePageConverter.ConvertFromOemCodePage(e.Data);
+			String line = CodePageConverter.ConvertFromOemCodePage(e.Data);
 			lock (syncRoot)
 			{
 				// add the line
-				outputLines.Add(str);
-				ParseProgress(str);
-				progressHandler(new LabelInfo(str, currentStep, progress));
+				outputLines.Add(line);
+				ParseProgress(line);
+				progressHandler(new LabelInfo(line, currentStep, progress));
 			}
-			return;
 		};
 		proc.Exited += (sender, e) =>
 		{
@@ -171,7 +170,6 @@ internal sealed class ProcessRunner
 			progress = 100;
 			progressHandler(new LabelInfo(String.Empty, String.Empty, progress));
 			finishedHandler();
-			return;
 		};
 		// start the process
 		proc.Start();

@@ -8,7 +8,7 @@ using DriveCheck.Tips;
 
 /// <summary>
 /// Keeps tip state per drive entry in a file under local application data. A record matches a
-/// FileEntry when label, owner and ticks equal its path, checksum and length.
+/// FileEntry when its path, checksum and length are equal.
 /// </summary>
 public sealed class TipStateStore
 {
@@ -79,12 +79,12 @@ public sealed class TipStateStore
       return true;
 
     TimedEntry record = null;
-    foreach( TimedEntry obj in saveObject.driveSaveObjects )
+    foreach( TimedEntry entry in saveObject.driveSaveObjects )
     {
-      if( obj.GetLabel() == drive.path && obj.GetOwner() == drive.checksum &&
-        obj.GetTicks() == drive.length )
+      if( entry.GetPath() == drive.path && entry.GetChecksum() == drive.checksum &&
+        entry.GetLength() == drive.length )
       {
-        record = obj;
+        record = entry;
         break;
       }
     }
@@ -102,10 +102,10 @@ public sealed class TipStateStore
     if( saveObject.driveSaveObjects == null )
       return null;
 
-    foreach( TimedEntry obj in saveObject.driveSaveObjects )
+    foreach( TimedEntry entry in saveObject.driveSaveObjects )
     {
-      if( obj.GetLabel() == drive.path && obj.GetOwner() == drive.checksum && obj.GetTicks() == drive.length )
-        return obj;
+      if( entry.GetPath() == drive.path && entry.GetChecksum() == drive.checksum && entry.GetLength() == drive.length )
+        return entry;
     }
     return null;
   }
@@ -137,9 +137,9 @@ public sealed class TipStateStore
         // one bad record replaces the whole loaded list with an empty one.
         foreach( TimedEntry drive in objectToTest.driveSaveObjects )
         {
-          drive.GetLabel();
-          drive.GetOwner();
-          drive.GetTicks();
+          drive.GetPath();
+          drive.GetChecksum();
+          drive.GetLength();
         }
 
         saveObject = objectToTest;
