@@ -18,7 +18,7 @@ namespace DriveCheck.Tips
         /// Set only by IsPurgatioInstalled, to the Path value of the Purgatio uninstall key; it
         /// stays null until that check succeeds.
         /// </summary>
-        public static string REG_UNINSTALL;
+        public static string PurgatioPath;
         #endregion
 
         #region Variables for starters / checking presence
@@ -105,10 +105,10 @@ namespace DriveCheck.Tips
                 RegistryKey Global = Registry.LocalMachine;
                 using RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Extensions\WashAndGo");
                 if (Definitions == null) { return; }
-                object tempDir = Definitions.GetValue("CLSID");
-                if (tempDir == null) { return; }
+                object clsid = Definitions.GetValue("CLSID");
+                if (clsid == null) { return; }
                 // This branch has no try, so a failing Process.Start reaches the caller.
-                ProcessStartInfo info = new ProcessStartInfo("RunDll32.exe", "shell32.dll,Control_RunDLL " + tempDir.ToString());
+                ProcessStartInfo info = new ProcessStartInfo("RunDll32.exe", "shell32.dll,Control_RunDLL " + clsid.ToString());
                 Process.Start(info); // Vista
             }
         }
@@ -118,7 +118,7 @@ namespace DriveCheck.Tips
         #region for Purgatio
 
         /// <summary>
-        /// Besides answering, this stores the install path in REG_UNINSTALL. Any registry exception
+        /// Besides answering, this stores the install path in PurgatioPath. Any registry exception
         /// is logged and reported as not installed.
         /// </summary>
         public static bool IsPurgatioInstalled()
@@ -129,7 +129,7 @@ namespace DriveCheck.Tips
                 using RegistryKey Definitions = Global.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\Purgatio");
                 if ((Definitions != null) && (Definitions.GetValue("Path") != null))
                 {
-                    REG_UNINSTALL = Definitions.GetValue("Path").ToString();
+                    PurgatioPath = Definitions.GetValue("Path").ToString();
                     return true;
                 }
                 return false;
