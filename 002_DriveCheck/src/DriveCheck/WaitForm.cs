@@ -16,7 +16,7 @@ namespace DriveCheck
         #region Statics
         private static WaitForm waitForm;
         private static DateTime showTime;
-        private static string statusLabel;
+        private static string statusText;
         private static object synclock = new object();
 
         private static LanguageInfo language;
@@ -54,14 +54,14 @@ namespace DriveCheck
                 lblMain.Text = language.Translate(Name + ".Scanning.Text");
                 lblExplanation.Text = language.Translate(Name + ".LookingForDirectories.Text");
                 lblScanning.Text = language.Translate(Name + ".Scanning.Text") + ":";
-                statusLabel = "";
+                statusText = "";
             }
             else // WaitEnum.DEFRAG
             {
                 lblMain.Text = language.Translate(Name + ".Defragmentation.Text");
                 lblExplanation.Text = language.Translate(Name + ".DefragTheDirectories.Text");
                 lblScanning.Text = language.Translate(Name + ".Scanning.Text") + ":";
-                statusLabel = "";
+                statusText = "";
             }
 
             // Some initialisation
@@ -118,7 +118,7 @@ namespace DriveCheck
         {
             lock (synclock)
             {
-                statusLabel = status;
+                statusText = status;
             }
         }
         #endregion
@@ -218,7 +218,7 @@ namespace DriveCheck
         private void timChangeStatusLabel_Tick(object sender, EventArgs e)
         {
             progressBar1.PerformStep();
-            lblCurrentlyScanning.Text = statusLabel;
+            lblCurrentlyScanning.Text = statusText;
         }
         
         #region Designer

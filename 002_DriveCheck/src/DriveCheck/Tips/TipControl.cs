@@ -311,7 +311,7 @@ namespace DriveCheck.Tips
         /// </summary>
         public TipEnum UpdateFragmentationBox()
         {
-            double val = abSetKeeper.daysSinceDefrag;
+            double daysSinceDefrag = abSetKeeper.daysSinceDefrag;
             if (abSetKeeper.lastDefrag == DateTime.MinValue){
                 // never done defrag, clear status
                 return TipEnum.TipAttention;
@@ -319,13 +319,13 @@ namespace DriveCheck.Tips
 
             // The boot-cluster rate is only consulted inside the green window. Older defrags are
             // judged by age alone.
-            if(val <= GREEN_DAYS){
+            if(daysSinceDefrag <= GREEN_DAYS){
                 if (abSetKeeper.fragmentationRateBootCluster > (float)Settings.Default.fragmentationRate2Recommendation)
                     // last check has been done and bootcluster is fragmented
                     return TipEnum.TipActionNeeded;
                     
                 return TipEnum.TipOk;
-            }else if(val <= YELLOW_DAYS) return TipEnum.TipAttention;
+            }else if(daysSinceDefrag <= YELLOW_DAYS) return TipEnum.TipAttention;
                     
             return TipEnum.TipActionNeeded;
         }
@@ -338,8 +338,8 @@ namespace DriveCheck.Tips
         {
             if (abSetKeeper.lastGarbageclean == DateTime.MinValue) return TipEnum.TipAttention;
 
-            double val = (abSetKeeper.lastDefrag - abSetKeeper.lastGarbageclean).TotalDays;
-            if (val <= YELLOW_DAYS) return TipEnum.TipOk;
+            double daysCleanToDefrag = (abSetKeeper.lastDefrag - abSetKeeper.lastGarbageclean).TotalDays;
+            if (daysCleanToDefrag <= YELLOW_DAYS) return TipEnum.TipOk;
             else return TipEnum.TipAttention;
         }
         /// <summary>
