@@ -416,7 +416,7 @@ namespace DriveCheck.GUI
             List<Win32Helper.FileClusters> freeRanges = new List<Win32Helper.FileClusters>();
             Win32Helper.FileClusters fc;
             // Zähler zählt bis zu dieser Stelle bisher ignorserte Cluster
-            int ok=0;
+            int collected=0;
             // cycle trough each cluster
             foreach(int key in mainMapRanges.Keys){
                 if (((ClusterRange)mainMapRanges[key]).clType == ClusterType.Free){
@@ -427,10 +427,10 @@ namespace DriveCheck.GUI
                     fc.NumberOfClusters = (uint)(ClustersPerRangeAbsolute);
 
                     freeRanges.Add(fc);
-                    ok++;
+                    collected++;
                     
-                    if (ok==10){
-                          ok = 0;
+                    if (collected==10){
+                          collected = 0;
                           foreach(Win32Helper.FileClusters f in freeRanges)
                             changeCluster(f, ClusterType.Free);
                     }
