@@ -161,7 +161,6 @@ namespace DriveCheck.Tips
             {
                 ProcessStartInfo info = new ProcessStartInfo(PurgatioLocation, string.Empty);
                 Process.Start(info);
-                return;
             }
             catch (Exception e) { log.Error("Program is starting Purgatio wipecleaner", e); }
         }

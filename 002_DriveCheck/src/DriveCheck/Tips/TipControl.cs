@@ -455,7 +455,6 @@ namespace DriveCheck.Tips
                 // SkipEvents is set after Close returns, so handlers run by Close still see the
                 // earlier value.
                 Program.driveCheckForm.SkipEvents = true;
-                return;
             }
             catch (Exception ex) {
                 // The wish for automatic defrag is saved before the fallback start, so it persists
