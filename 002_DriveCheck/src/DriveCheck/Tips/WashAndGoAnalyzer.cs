@@ -14,7 +14,7 @@ namespace DriveCheck.Tips
         /// Returns a full file path, not a folder. Below major version 6 the name is ProductName
         /// plus ".schedule", otherwise XmlFileName plus ".xml".
         /// </summary>
-        private static string GetAppDataFolder()
+        private static string GetScheduleFilePath()
         {
             string fileName;
             if (Environment.OSVersion.Version.Major < 6)
@@ -30,23 +30,23 @@ namespace DriveCheck.Tips
 
         private static WashAndGoStatus GetOldStatus()
         {
-            var ret = getDateLine(GetAppDataFolder() + ".idle");
+            var dateLine = getDateLine(GetScheduleFilePath() + ".idle");
 
-            if (ret == null)
+            if (dateLine == null)
             {
                 return WashAndGoStatus.STATUS_NOT_INSTALLED;
             }
-            while (ret.StartsWith("LastSaved"))
+            while (dateLine.StartsWith("LastSaved"))
             {
-                ret = getDateLine(GetAppDataFolder() + ".idle");
-                if (ret == null)
+                dateLine = getDateLine(GetScheduleFilePath() + ".idle");
+                if (dateLine == null)
                 {
                     return WashAndGoStatus.STATUS_UNKNOWN;
                 }
             }
 
             DateTime saved;
-            if (!DateTime.TryParse(ret, out saved))
+            if (!DateTime.TryParse(dateLine, out saved))
             {
                 return WashAndGoStatus.STATUS_UNKNOWN;
             }
@@ -103,13 +103,13 @@ namespace DriveCheck.Tips
         {
             try
             {
-                using var KeeperKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
-                if (KeeperKey == null) { return null; }
+                using var SoftwareKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
+                if (SoftwareKey == null) { return null; }
 
-                using var Settings = KeeperKey.OpenSubKey("ab Soft", true);
-                if (Settings == null) { return null; }
+                using var MakerKey = SoftwareKey.OpenSubKey("ab Soft", true);
+                if (MakerKey == null) { return null; }
 
-                using var ProgramKey = Settings.OpenSubKey(Properties.Settings.Default.RegKeySettings, true);
+                using var ProgramKey = MakerKey.OpenSubKey(Properties.Settings.Default.RegKeySettings, true);
                 if (ProgramKey == null) { return null; }
 
 	        var SettingsKeeper =
